@@ -1,0 +1,7 @@
+namespace CALRELIO.Web.Admin
+{
+    public partial class _default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,12 @@
+namespace CALRELIO.Web.Admin.MessageBoard1
+{
+    public partial class Modify
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Label lblid;
+        protected global::System.Web.UI.WebControls.TextBox TxtTitle;
+        protected global::System.Web.UI.WebControls.TextBox TxtContent;
+        protected global::System.Web.UI.WebControls.TextBox txtHuiFu;
+        protected global::System.Web.UI.WebControls.Button BtnSave;
+    }
+}

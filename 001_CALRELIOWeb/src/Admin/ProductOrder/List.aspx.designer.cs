@@ -1,0 +1,13 @@
+namespace CALRELIO.Web.Admin.ProductOrder
+{
+    public partial class List
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.LinkButton LinkButton2;
+
+        protected global::System.Web.UI.WebControls.GridView gridView;
+
+        protected global::System.Web.UI.WebControls.Button btnDelete;
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using CALRELIO.BLL;
+using CALRELIO.Model;
+using CALRELIO.Assist;
+
+
+namespace CALRELIO.Web
+{
+    public partial class Error : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            Response.Write(Request.Form);
+            CALRELIO.BLL.Error bll = new CALRELIO.BLL.Error();
+            CALRELIO.Model.Error model = new CALRELIO.Model.Error();
+
+            model.addtime = Assistant.GetSystemTime();
+        }
+    }
+}

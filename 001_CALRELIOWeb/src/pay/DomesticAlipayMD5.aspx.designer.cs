@@ -1,0 +1,7 @@
+namespace CALRELIO.Web.pay
+{
+    public partial class Pay
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
