@@ -115,7 +115,7 @@ public partial class Modify :CALRELIO.Assist.Admin_Login_States_Ctrl
        model.handpic = ImgHandPic.ImageUrl;
        if (TxtPicUrl.Text != "")
        {
-           CALRELIO.BLL.FileHelper.DeleteFile(model.handpic);
+           CALRELIO.Assist.FileHelper.DeleteFile(model.handpic);
            model.handpic=TxtPicUrl.Text;
        }
        if (FUHandPic.FileName !="")

@@ -18,8 +18,8 @@ namespace CALRELIO.Web.Admin.Audit
             if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
             {
                 //关闭店铺
-                CALRELIO.BLL.Users usersbll = new BLL.Users();
-                CALRELIO.Model.Users usersmodel = usersbll.GetModel(int.Parse(Request.Params["id"].ToString()));
+                CALRELIO.BLL.U_Users usersbll = new BLL.U_Users();
+                CALRELIO.Model.U_Users usersmodel = usersbll.GetModel(int.Parse(Request.Params["id"].ToString()));
                 usersmodel.store = 3;
                 if(usersbll.Update(usersmodel))
                 {

@@ -45,8 +45,8 @@ namespace CALRELIO.Web.Admin.audit
         }
         protected void Button1_Click(object sender, EventArgs e)
         {
-            BLL.Users bll = new  BLL.Users();
-            Model.Users model = bll.GetModel(int.Parse(Request.Params["id"].ToString()));
+            BLL.U_Users bll = new BLL.U_Users();
+            Model.U_Users model = bll.GetModel(int.Parse(Request.Params["id"].ToString()));
             model.store = 3;
             if (bll.Update(model))
                 MessageBox.ShowSuccess(this, "审核成功");
@@ -57,8 +57,8 @@ namespace CALRELIO.Web.Admin.audit
 
         protected void BtnSave_Click(object sender, EventArgs e)
         {
-            BLL.Users bll = new BLL.Users();
-            Model.Users model = bll.GetModel(int.Parse(Request.Params["id"].ToString()));
+            BLL.U_Users bll = new BLL.U_Users();
+            Model.U_Users model = bll.GetModel(int.Parse(Request.Params["id"].ToString()));
             model.store = 2;
             if (bll.Update(model))
                 MessageBox.ShowSuccess(this, "审核成功");
@@ -69,8 +69,8 @@ namespace CALRELIO.Web.Admin.audit
 
         protected void Button2_Click(object sender, EventArgs e)
         {
-            BLL.Users bll = new BLL.Users();
-            Model.Users model = bll.GetModel(int.Parse(Request.Params["id"].ToString()));
+            BLL.U_Users bll = new BLL.U_Users();
+            Model.U_Users model = bll.GetModel(int.Parse(Request.Params["id"].ToString()));
             model.store = 3;
             if (bll.Update(model))
                 MessageBox.ShowSuccess(this, "审核成功");

@@ -1,3 +1,8 @@
+/*
+ * Checks that the link name and URL are filled in, reporting both problems in one message.
+ * Optionally uploads a picture of at most 1 MB, then saves the link and redirects to the list. The
+ * link's type depends only on whether a picture URL ends up set.
+ */
 using System;
 using System.Web;
 using System.Web.Security;
@@ -5,74 +10,57 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using System.Data.Common;
-
 namespace CALRELIO.Web.Admin.Links
 {
-    public partial class Add : CALRELIO.Assist.Admin_Login_States_Ctrl
-    {
-        protected void Page_Load(object sender, EventArgs e)
-        {
-            if (Request.QueryString["id"] != null && Request.Form["types"] != null)
-            {
-                ddlTypes.SelectedValue = Request.Form["types"];
-                ddlTypes.Enabled = false;
-            }
-           
-        }
+public partial class Add :CALRELIO.Assist.Admin_Login_States_Ctrl
+{
+    protected void Page_Load(object sender, EventArgs e)
+   {
 
-        protected void BtnSave_Click(object sender, EventArgs e)
-        {
-            CALRELIO.Model.Ads model = new CALRELIO.Model.Ads();
-            model.title=TxtTitle.Text.Trim();
-            model.dialog = Dialog.Text;
-            model.releasedate = CALRELIO.Assist.Assistant.GetUnixTime();
-            model.url = Txturl.Text.Trim();
-            model.video = TxtVideo.Text;
-            model.price = Convert.ToDecimal(TxtPrice.Text.Trim());
-            model.compname =TxtCompName.Text.Trim();
-            model.phone=TxtPhone.Text.Trim();
-            model.wxqrcode = imgAppQrCode.ImageUrl;
-            model.advantage = txtAdvantage.Text;
-            model.identifying = txtidentifying.Text;
-            model.contact=txtContact.Text;
-            model.workprice = Convert.ToDecimal(txtworkprice.Text.Trim());
-            model.address=TxtAddress.Text.Trim();
-            model.workname = TxtWorkName.Text.Trim();
-            model.linkimage = ImgLinks.ImageUrl; 
-            model.qq= TxtQq.Text.Trim();
-            model.tousu_phone =TxtTousu_Phone.Text.Trim();
-            model.baozheng = TxtBaozhneg.Text.Trim();
-            model.endtime = TxtEndTime.Text;     
-            CALRELIO.Assist.PicPro ps=new CALRELIO.Assist.PicPro();
+   }
+   protected void BtnSave_Click(object sender, EventArgs e)
+   {
+       string temp = "";
+       if (TxtLinkName.Text.Trim().Length == 0)
+       {
+           // The message ends with a literal backslash followed by n, not a newline character.
+           temp += "链接不能为空！\\n";
+       }
+       if (TxtLinkUrl.Text.Trim().Length == 0)
+       {
+           temp += "链接地址不能为空！\\n";
+       }
+       if (temp != "")
+       {
+           CALRELIO.Assist.MessageBox.ShowFail(this, temp);
+           return;
+       }
+       // A typed picture URL is kept unless a file is uploaded.
+       string picurl = TxtPicUrl.Text;
+       if (FUpic.PostedFile.FileName != "")
+       {
+           // 1048576 bytes is 1 MB.
+           if (FUpic.PostedFile.ContentLength > 1048576)   //判断上传的图片大小
+           {
+               CALRELIO.Assist.MessageBox.ShowFail(this, "图片过大，请裁剪。");
+               return;
+           }
+           CALRELIO.Assist.PicPro pic = new CALRELIO.Assist.PicPro();
+           picurl = pic.UpLoadImage(FUpic, 1);
+       }
 
-            if (ImgUp.PostedFile.FileName != "")
-            {
-                if (ImgUp.PostedFile.ContentLength > (1024*1024))
-                {
-                    CALRELIO.Assist.MessageBox.ShowFail(this,"广告图片像素太大。");
-                }
-                model.images = ps.UpLoadImage(ImgUp,1);
-            }
-            CALRELIO.Assist.MessageBox.ShowSuccess(this, CALRELIO.Assist.PageValidate.GetLength(txtidentifying.Text)+"雨");
-            if (txtidentifying.Text != "")
-            {
-                if (CALRELIO.Assist.PageValidate.GetLength(txtidentifying.Text) < 15)
-                {
-                    CALRELIO.Assist.MessageBox.ShowFail(this,"视频代码太短，请重新检查。");
-                }
-            }
-
-            if (model.images == null && model.price == 0 && model.workprice==0 && model.wxqrcode == "" && model.linkimage=="")
-            {
-                CALRELIO.Assist.MessageBox.ShowFail(this,"请至少选择一种广告形式。");
-            }
-            model.types = Convert.ToInt32(ddlTypes.SelectedValue);
-            CALRELIO.BLL.Ads bll =new CALRELIO.BLL.Ads();
-            
-            bll.Add(model);
-            CALRELIO.Assist.MessageBox.ShowAndRedirect(this, "保存成功", "list.aspx");
-            
-        }
-    }
+       CALRELIO.Model.Links model = new CALRELIO.Model.Links();
+       model.name = TxtLinkName.Text.Trim();
+       model.url = TxtLinkUrl.Text.Trim();
+       model.pic = picurl;
+       // New links always start with order 1.
+       model.orders = 1;
+       // A link without a picture is type 1 and one with a picture is type 2, whether the picture
+       // was typed or uploaded.
+       model.types = picurl == "" ? 1 : 2;
+       CALRELIO.BLL.Links bll = new CALRELIO.BLL.Links();
+       bll.Add(model);
+       CALRELIO.Assist.MessageBox.ShowAndRedirect(this, "保存成功！", "List.aspx");
+   }
+}
 }

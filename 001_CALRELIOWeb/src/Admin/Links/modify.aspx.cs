@@ -51,12 +51,12 @@ namespace CALRELIO.Web.Admin.Links
 
             if (TxtPicUrl.Text != "")
             {
-                BLL.FileHelper.DeleteFile(ImgLinks.ImageUrl);
+                Assist.FileHelper.DeleteFile(ImgLinks.ImageUrl);
                 model.pic = TxtPicUrl.Text;
             }
             if (this.FUpic.PostedFile.FileName != "")
             {
-                BLL.FileHelper.DeleteFile(ImgLinks.ImageUrl);
+                Assist.FileHelper.DeleteFile(ImgLinks.ImageUrl);
                 if (this.FUpic.PostedFile.ContentLength > 1048576)
                 {
                     CALRELIO.Assist.MessageBox.ShowFail(this, "图片过大，请裁剪。");

@@ -11,7 +11,7 @@ namespace CALRELIO.Web.Admin.Users
 {
     public partial class List : CALRELIO.Assist.Admin_Login_States_Ctrl
     {
-        private BLL.Users bll = new BLL.Users();
+        private BLL.U_Users bll = new BLL.U_Users();
         
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -1,0 +1,17 @@
+namespace CALRELIO.Model
+{
+    /// <summary>
+    /// guestbook (admin add only)
+    /// </summary>
+    public class MessageBoard
+    {
+        public string name { get; set; }
+        public string phone { get; set; }
+        public string content { get; set; }
+        public string email { get; set; }
+        public string qq { get; set; }
+        public string title { get; set; }
+        public string addtime { get; set; }
+        public int? states { get; set; }
+    }
+}

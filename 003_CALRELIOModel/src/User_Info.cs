@@ -1,0 +1,10 @@
+namespace CALRELIO.Model
+{
+    /// <summary>
+    /// member profile
+    /// </summary>
+    public class User_Info
+    {
+        public string address { get; set; }
+    }
+}

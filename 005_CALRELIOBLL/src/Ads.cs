@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace CALRELIO.BLL
+{
+    /// <summary>
+    /// advertisements (Links/Add.aspx.cs only)
+    /// </summary>
+    public class Ads
+    {
+        private readonly DAL.Ads dal = new DAL.Ads();
+
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        public bool Add(Model.Ads model)
+        {
+            return dal.Add(model);
+        }
+    }
+}
