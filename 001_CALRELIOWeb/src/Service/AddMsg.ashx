@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="AddMsg.ashx.cs" Class="CALRELIO.Web.Service.AddMsg" %>

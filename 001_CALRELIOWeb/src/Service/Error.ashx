@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Error.ashx.cs" Class="CALRELIO.Web.Service.Error" %>

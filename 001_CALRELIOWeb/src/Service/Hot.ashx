@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Hot.ashx.cs" Class="CALRELIO.Web.Service.Hot" %>

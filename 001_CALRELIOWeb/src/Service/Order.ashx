@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Order.ashx.cs" Class="CALRELIO.Web.Service.Order" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="UserReg.ashx.cs" Class="CALRELIO.Web.Service.UserReg" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="userlogin.ashx.cs" Class="CALRELIO.Web.Service.userlogin" %>

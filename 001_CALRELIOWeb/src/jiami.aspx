@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="jiami.cs" Inherits="CALRELIO.Web.jiami" %>
