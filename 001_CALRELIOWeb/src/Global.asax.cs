@@ -18,7 +18,33 @@ namespace CALRELIO.Web
 
         protected void Application_BeginRequest(object sender, EventArgs e)
         {
-
+            //链接中的大小写可能与文件不同（如 /admin/login.aspx），逐段找到实际存在的文件或目录
+            string path = Request.Path;
+            string physical = Server.MapPath("~/");
+            string resolved = "";
+            foreach (string segment in path.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string name = segment;
+                string next = System.IO.Path.Combine(physical, segment);
+                if (!System.IO.File.Exists(next) && !System.IO.Directory.Exists(next) && System.IO.Directory.Exists(physical))
+                {
+                    foreach (string entry in System.IO.Directory.GetFileSystemEntries(physical))
+                    {
+                        if (string.Equals(System.IO.Path.GetFileName(entry), segment, StringComparison.OrdinalIgnoreCase))
+                        {
+                            name = System.IO.Path.GetFileName(entry);
+                            next = entry;
+                            break;
+                        }
+                    }
+                }
+                physical = next;
+                resolved += "/" + name;
+            }
+            if (path.EndsWith("/"))
+                resolved += "/";
+            if (resolved != path && resolved != "")
+                Context.RewritePath(resolved, "", Request.Url.Query.TrimStart('?'));
         }
 
         protected void Application_AuthenticateRequest(object sender, EventArgs e)
