@@ -1,0 +1,253 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using Xunit;
+
+namespace CALRELIO.Tests
+{
+    /// <summary>The admin console's articles, links, ads and slides, signed in as the administrator.</summary>
+    [Collection("site")]
+    public class AdminContentTests
+    {
+        private readonly SiteFixture site;
+        private static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
+
+        public AdminContentTests(SiteFixture site) { this.site = site; }
+
+        private Browser Admin() { return new Browser(site).SignIn("1", "admin", "admin"); }
+
+        private string Menu(string name, int types)
+        {
+            site.Sql("insert into menu(FatherMenuId, Name, Orders, Types, Groups, states) values(1, '" + name + "', 1, " + types + ", 1, 1)");
+            return site.Scalar("select max(id) from menu");
+        }
+
+        private string Article(string title, string menuid, int types)
+        {
+            site.Sql("insert into Articles(title, menuid, types, hot, tui, addtime) values('" + title + "', " + menuid + ", " + types + ", 0, 0, '2020-01-01 00:00:00')");
+            return site.Scalar("select max(id) from Articles");
+        }
+
+        /// <summary>The name of the DeleteThis box in the grid row that shows the text.</summary>
+        private static string Box(string html, string text)
+        {
+            foreach (Match row in Regex.Matches(html, "<tr[^>]*>(?:(?!</tr>).)*</tr>", RegexOptions.Singleline))
+                if (row.Value.Contains(text)) return Regex.Match(row.Value, "name=\"(gridView\\$ctl\\d+\\$DeleteThis)\"").Groups[1].Value;
+            return null;
+        }
+
+        /// <summary>Posts the page back as multipart/form-data, as a browser does with every file field on the form.</summary>
+        private string PostFiles(Browser b, string path, string html, Dictionary<string, string> fields, params string[] fileFields)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                form[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value);
+            foreach (KeyValuePair<string, string> kv in fields) form[kv.Key] = kv.Value;
+            StringBuilder sb = new StringBuilder();
+            foreach (KeyValuePair<string, string> kv in form)
+                sb.Append("--x\r\nContent-Disposition: form-data; name=\"" + kv.Key + "\"\r\n\r\n" + kv.Value + "\r\n");
+            foreach (string f in fileFields)
+                sb.Append("--x\r\nContent-Disposition: form-data; name=\"" + f + "\"; filename=\"\"\r\nContent-Type: application/octet-stream\r\n\r\n\r\n");
+            byte[] body = Encoding.UTF8.GetBytes(sb.Append("--x--\r\n").ToString());
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(site.BaseUrl + path);
+            req.CookieContainer = b.Cookies;
+            req.Method = "POST";
+            req.ContentType = "multipart/form-data; boundary=x";
+            using (Stream s = req.GetRequestStream()) s.Write(body, 0, body.Length);
+            using (WebResponse resp = req.GetResponse())
+            using (StreamReader r = new StreamReader(resp.GetResponseStream(), Encoding.UTF8))
+                return r.ReadToEnd();
+        }
+
+        [Fact]
+        public void ArticleAddRefusesEmptyTitleThenSaves()
+        {
+            string menu = Menu("AddMenu", 1);
+            Browser b = Admin();
+            string page = b.Get("/admin/articles/add.aspx");
+            string refused = b.PostBack("/admin/articles/add.aspx", page, new Dictionary<string, string> { { "DDLMenyID", menu }, { "TxtTitle", " " }, { "BtnSave", "保存" } });
+            Assert.Contains("标题不可以为空", refused);
+            Assert.Equal("0", site.Scalar("select count(*) from Articles where menuid=" + menu));
+
+            string saved = PostFiles(b, "/admin/articles/add.aspx", page, new Dictionary<string, string> {
+                { "DDLMenyID", menu }, { "TxtTitle", "Added article" }, { "TxtContent", "<p>body</p>" }, { "CBTui", "on" }, { "BtnSave", "保存" } }, "FUHandPic", "FuProductPic");
+            Assert.Contains("保存成功", saved);
+            Assert.Equal("Added article|<p>body</p>|1|admin|1|1", site.Scalar("select title, content, authorid, author, types, tui from Articles where menuid=" + menu));
+        }
+
+        [Fact]
+        public void ArticleModifySavesTheForm()
+        {
+            string menu = Menu("ModMenu", 1);
+            string id = Article("Old title", menu, 1);
+            Browser b = Admin();
+            string page = b.Get("/admin/articles/modify.aspx?id=" + id);
+            Assert.Contains("Old title", page);
+            string saved = PostFiles(b, "/admin/articles/modify.aspx?id=" + id, page, new Dictionary<string, string> {
+                { "DDLMenyID", menu }, { "TxtTitle", "New title" }, { "CBTui", "on" }, { "TxtPicUrl", "/upload/typed.png" }, { "BtnSave", "保存" } }, "FUHandPic", "FuProductPic");
+            Assert.Contains("修改成功", saved);
+            Assert.Equal("New title|1|/upload/typed.png|" + menu, site.Scalar("select title, hot, handpic, menuid from Articles where id=" + id));
+        }
+
+        [Fact]
+        public void ArticleListFiltersByMenu()
+        {
+            string a = Menu("FilterA", 1), c = Menu("FilterC", 2);
+            Article("In menu A", a, 1);
+            Article("In menu C", c, 2);
+            Browser b = Admin();
+            string page = b.Get("/admin/articles/list.aspx");
+            Assert.Contains("<td>FilterC</td>", page);
+            string found = b.PostBack("/admin/articles/list.aspx", page, new Dictionary<string, string> { { "DDLSearch", a }, { "BtnSearchID", "按栏目筛选" } });
+            Assert.Contains("In menu A", found);
+            Assert.DoesNotContain("In menu C", found);
+        }
+
+        [Fact]
+        public void ArticleListSearchesTitlesAndAsksForAWord()
+        {
+            string m = Menu("SearchMenu", 1);
+            Article("Findable kettle", m, 1);
+            Article("Other teapot", m, 1);
+            Browser b = Admin();
+            string page = b.Get("/admin/articles/list.aspx");
+            string found = b.PostBack("/admin/articles/list.aspx", page, new Dictionary<string, string> { { "DDLSearch", m }, { "txtSKeyword", "kettle" }, { "BtnSearchKey", "搜索" } });
+            Assert.Contains("Findable kettle", found);
+            Assert.DoesNotContain("Other teapot", found);
+            Assert.Contains("请输入要搜索的字段", b.PostBack("/admin/articles/list.aspx", page, new Dictionary<string, string> { { "DDLSearch", m }, { "BtnSearchKey", "搜索" } }));
+        }
+
+        [Fact]
+        public void ArticleListDeletesTheTickedRows()
+        {
+            string m = Menu("DeleteMenu", 1);
+            string gone = Article("Delete me", m, 1), kept = Article("Keep me", m, 1);
+            Browser b = Admin();
+            string page = b.Get("/admin/articles/list.aspx");
+            string after = b.PostBack("/admin/articles/list.aspx", page, new Dictionary<string, string> { { "DDLSearch", m }, { Box(page, "Delete me"), "on" }, { "btnDelete", "删除选中" } });
+            Assert.DoesNotContain("Delete me", after);
+            Assert.Equal("0|1", site.Scalar("select count(*) from Articles where id=" + gone) + "|" + site.Scalar("select count(*) from Articles where id=" + kept));
+        }
+
+        [Fact]
+        public void SinglePagesAndFragmentsAreListedApart()
+        {
+            string m = Menu("KindsMenu", 1);
+            Article("Kind text", m, 1);
+            Article("Kind single", m, 3);
+            Browser b = Admin();
+            string page = b.Get("/admin/articles/add.aspx?type=4");
+            Assert.Contains("保存成功", PostFiles(b, "/admin/articles/add.aspx?type=4", page, new Dictionary<string, string> {
+                { "DDLMenyID", "0" }, { "TxtTitle", "Kind fragment" }, { "BtnSave", "保存" } }, "FUHandPic", "FuProductPic"));
+            string list = b.Get("/admin/articles/list.aspx"), dan = b.Get("/admin/articles/list_dan.aspx"), duan = b.Get("/admin/articles/list_duan.aspx");
+            Assert.True(list.Contains("Kind text") && !list.Contains("Kind single") && !list.Contains("Kind fragment"));
+            Assert.True(dan.Contains("Kind single") && !dan.Contains("Kind text") && !dan.Contains("Kind fragment"));
+            Assert.True(duan.Contains("Kind fragment") && !duan.Contains("Kind text") && !duan.Contains("Kind single"));
+        }
+
+        [Fact]
+        public void LinkAddNeedsNameAndUrlThenSaves()
+        {
+            Browser b = Admin();
+            string page = b.Get("/admin/links/add.aspx");
+            string refused = b.PostBackFile("/admin/links/add.aspx", page, new Dictionary<string, string> { { "BtnSave", "保存" } }, "FUpic", "", new byte[0]);
+            Assert.Contains("链接不能为空！\\n链接地址不能为空！", refused);
+            Assert.Contains("保存成功", b.PostBackFile("/admin/links/add.aspx", page, new Dictionary<string, string> {
+                { "TxtLinkName", "Plain link" }, { "TxtLinkUrl", "http://example.org/" }, { "BtnSave", "保存" } }, "FUpic", "", new byte[0]));
+            Assert.Equal("http://example.org/||1|1", site.Scalar("select url, pic, orders, types from Links where name='Plain link'"));
+        }
+
+        [Fact]
+        public void UploadsGoToTheUploadFolderAndAreWatermarkedWhenSwitchedOn()
+        {
+            Browser b = Admin();
+            string page = b.Get("/admin/links/add.aspx");
+            b.PostBackFile("/admin/links/add.aspx", page, new Dictionary<string, string> { { "TxtLinkName", "Plain pic" }, { "TxtLinkUrl", "http://a/" }, { "BtnSave", "保存" } }, "FUpic", "a.png", Png);
+            site.Sql("update WebConfig set key='1', value='WM' where id=1; update WebConfig set value='1' where id=2");
+            try
+            {
+                b.PostBackFile("/admin/links/add.aspx", page, new Dictionary<string, string> { { "TxtLinkName", "Marked pic" }, { "TxtLinkUrl", "http://a/" }, { "BtnSave", "保存" } }, "FUpic", "a.png", Png);
+            }
+            finally { site.Sql("update WebConfig set value='0' where id=2"); }
+            string plain = site.Scalar("select pic from Links where name='Plain pic' and types=2"), marked = site.Scalar("select pic from Links where name='Marked pic'");
+            Assert.Matches("^/upload/[^/]+\\.png$", plain);
+            Assert.Matches("^/upload/[^/]+\\.png\\.jpg$", marked);
+            Assert.True(File.Exists(site.Web + plain) && File.Exists(site.Web + marked));
+            Assert.False(File.Exists(site.Web + marked.Substring(0, marked.Length - 4)));
+        }
+
+        [Fact]
+        public void LinkModifySavesTheForm()
+        {
+            site.Sql("insert into Links(name, url, pic, orders, types) values('Old link', 'http://old/', '', 1, 1)");
+            string id = site.Scalar("select max(id) from Links");
+            Browser b = Admin();
+            string page = b.Get("/admin/links/modify.aspx?id=" + id);
+            Assert.Contains("http://old/", page);
+            Assert.Contains("修改成功", b.PostBackFile("/admin/links/modify.aspx?id=" + id, page, new Dictionary<string, string> {
+                { "TxtLinkName", "New link" }, { "TxtLinkUrl", "http://new/" }, { "TxtOrders", "5" }, { "BtnSave", "保存" } }, "FUpic", "", new byte[0]));
+            Assert.Equal("New link|http://new/|5|1", site.Scalar("select name, url, orders, types from Links where id=" + id));
+        }
+
+        [Fact]
+        public void LinkListDeletesTheTickedRows()
+        {
+            site.Sql("insert into Links(name, url, pic, orders, types) values('Doomed link', 'http://d/', '/upload/d.png', 1, 2)");
+            Browser b = Admin();
+            string page = b.Get("/admin/links/list.aspx");
+            Assert.Contains("<img src='/upload/d.png'", page);
+            b.PostBack("/admin/links/list.aspx", page, new Dictionary<string, string> { { Box(page, "Doomed link"), "on" }, { "btnDelete", "删除选中" } });
+            Assert.Equal("0", site.Scalar("select count(*) from Links where name='Doomed link'"));
+        }
+
+        [Fact]
+        public void AdAddSavesTheAdvertisement()
+        {
+            Browser b = Admin();
+            string page = b.Get("/admin/links/ads.aspx");
+            Assert.Contains("保存成功", b.PostBackFile("/admin/links/ads.aspx", page, new Dictionary<string, string> {
+                { "ddlTypes", "2" }, { "TxtTitle", "Big sale" }, { "TxtPrice", "5" }, { "txtworkprice", "0" }, { "TxtCompName", "Acme" }, { "BtnSave", "保存" } }, "ImgUp", "", new byte[0]));
+            Assert.Equal("2|5|Acme", site.Scalar("select types, price, compname from Ads where title='Big sale'"));
+        }
+
+        [Fact]
+        public void SlideAddUploadsThePicture()
+        {
+            Browser b = Admin();
+            string page = b.Get("/admin/slide/add.aspx?type=2");
+            string saved = b.PostBackFile("/admin/slide/add.aspx?type=2", page, new Dictionary<string, string> {
+                { "txtname", "Picture ad" }, { "TxtUrl", "http://ad/" }, { "BtnSave", "保存" } }, "FUSlide", "s.png", Png);
+            Assert.Contains("List.aspx?type=2", saved);
+            Assert.Matches("^/upload/[^/]+\\.png\\|http://ad/\\|1$", site.Scalar("select pic, url, states from SlidePicUrl where name='Picture ad' and types=2"));
+        }
+
+        [Fact]
+        public void SlideModifySavesTheForm()
+        {
+            site.Sql("insert into SlidePicUrl(pic, url, orders, name, types, states) values('/upload/old.png', 'http://old/', 1, 'Old slide', 1, 1)");
+            string id = site.Scalar("select max(id) from SlidePicUrl");
+            Browser b = Admin();
+            string page = b.Get("/admin/slide/modify.aspx?id=" + id);
+            Assert.Contains("Old slide", page);
+            Assert.Contains("保存成功", b.PostBackFile("/admin/slide/modify.aspx?id=" + id, page, new Dictionary<string, string> {
+                { "txtname", "New slide" }, { "TxtUrl", "http://new/" }, { "TxtOrders", "3" }, { "BtnSave", "保存" } }, "FUSlide", "", new byte[0]));
+            Assert.Equal("New slide|http://new/|3|/upload/old.png|1", site.Scalar("select name, url, orders, pic, types from SlidePicUrl where id=" + id));
+        }
+
+        [Fact]
+        public void SlideListShowsOneTypeAndDeletesTheTickedRows()
+        {
+            site.Sql("insert into SlidePicUrl(pic, url, orders, name, types, states) values('', 'http://x/', 1, 'Doomed slide', 3, 1)");
+            Browser b = Admin();
+            Assert.DoesNotContain("Doomed slide", b.Get("/admin/slide/list.aspx"));
+            string page = b.Get("/admin/slide/list.aspx?type=3");
+            Assert.Contains("没有图片", page);
+            b.PostBack("/admin/slide/list.aspx?type=3", page, new Dictionary<string, string> { { Box(page, "Doomed slide"), "on" }, { "btnDelete", "删除选中" } });
+            Assert.Equal("0", site.Scalar("select count(*) from SlidePicUrl where name='Doomed slide'"));
+        }
+    }
+}
