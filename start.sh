@@ -18,7 +18,7 @@ stop() {
 }
 if [ "$1" = stop ]; then stop; echo "stopped 127.0.0.1:$PORT"; exit 0; fi
 stop
-mkdir -p "$RUN" "$MAIL"
+mkdir -p "$RUN" "$MAIL/tmp" "$MAIL/new" "$MAIL/cur"
 
 [ -f "$WEB/bin/CALRELIO.Web.dll" ] || dotnet build "$ROOT/CALRELIO.sln" -v q -nologo
 [ -f "$WEB/App_Data/CALRELIO.db" ] || sqlite3 "$WEB/App_Data/CALRELIO.db" < "$WEB/App_Data/CALRELIO.sql"
@@ -31,7 +31,8 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null; then
 fi
 
 rm -f "$RUN/fastcgi.sock"
-MONO_IOMAP=all setsid nohup fastcgi-mono-server4 /applications=/:"$WEB" /socket=unix:"$RUN/fastcgi.sock" > "$RUN/fastcgi.log" 2>&1 < /dev/null &
+mkdir -p "$RUN/tmp"
+TMPDIR="$RUN/tmp" MONO_IOMAP=all setsid nohup fastcgi-mono-server4 /applications=/:"$WEB" /socket=unix:"$RUN/fastcgi.sock" > "$RUN/fastcgi.log" 2>&1 < /dev/null &
 echo $! > "$RUN/fastcgi.pid"
 for i in $(seq 50); do [ -S "$RUN/fastcgi.sock" ] && break; sleep 0.2; done
 chmod 777 "$RUN/fastcgi.sock"

@@ -162,6 +162,7 @@ namespace CALRELIO.Tests
         {
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(path.StartsWith("http") ? path : site.BaseUrl + path);
             req.CookieContainer = Cookies;
+            req.UserAgent = "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36";
             req.Timeout = 120000;
             if (body != null)
             {

@@ -36,7 +36,7 @@ namespace CALRELIO.Web.Service
                     BLL.U_Users bll=new BLL.U_Users();
                     if (bll.Exists(name))
                     {
-                        List<Model.U_Users> model = bll.GetModelListForLogin(name, pass);
+                        List<Model.U_Users> model = bll.GetModelListForLogin(name, CALRELIO.Assist.DESEncrypt.Encrypt(pass));
                         if (model.Count > 0)
                         {
                             CALRELIO.Assist.Cookies.UserLogin(model[0].Names, model[0].Id.ToString(), "user");
