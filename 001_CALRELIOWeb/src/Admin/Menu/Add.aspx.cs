@@ -41,7 +41,10 @@ namespace CALRELIO.Web.Admin.Menu
         protected void BtnSave_Click(object sender, EventArgs e)
         {
             if (TxtMenuName.Text.Trim().Length == 0)
+            {
                 MessageBox.ShowSuccess(this,"菜单名称不能为空！");
+                return;
+            }
             string myord = TxtOrders.Text.Trim();
             if (!string.IsNullOrEmpty(myord))
             {
