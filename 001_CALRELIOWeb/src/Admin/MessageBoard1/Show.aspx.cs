@@ -29,8 +29,8 @@ namespace CALRELIO.Web.Admin.MessageBoard1
         {
             CALRELIO.BLL.U_Msg bll = new CALRELIO.BLL.U_Msg();
             CALRELIO.Model.U_Msg model = bll.GetModel(id);
-            this.TxtContent.Text = model.msgtitle;
-            this.TxtTitle.Text = model.msg;
+            this.TxtContent.Text = model.msg;
+            this.TxtTitle.Text = model.msgtitle;
         }
         #endregion 
 

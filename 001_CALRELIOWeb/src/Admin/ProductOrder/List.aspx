@@ -1,0 +1,31 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="List.aspx.cs" Inherits="CALRELIO.Web.Admin.ProductOrder.List" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+<meta charset="utf-8" />
+<title>产品订单</title>
+<script type="text/javascript" src="/js/tip.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<h3>产品订单</h3>
+<p><asp:LinkButton ID="LinkButton2" runat="server" OnClientClick="var c=document.querySelectorAll('input[name$=DeleteThis]');for(var i=0;i<c.length;i++)c[i].checked=true;return false;">全选</asp:LinkButton></p>
+<asp:GridView ID="gridView" runat="server" AutoGenerateColumns="False" DataKeyNames="id" AllowPaging="True" PageSize="20" EmptyDataText="没有记录"
+ OnPageIndexChanging="gridView_PageIndexChanging" OnRowCreated="gridView_OnRowCreated" OnRowDataBound="gridView_RowDataBound" OnRowDeleting="gridView_RowDeleting">
+<Columns>
+<asp:TemplateField HeaderText="选择"><ItemTemplate><asp:CheckBox ID="DeleteThis" runat="server" /></ItemTemplate></asp:TemplateField>
+<asp:BoundField DataField="id" HeaderText="编号" />
+<asp:BoundField DataField="userid" HeaderText="收货人" />
+<asp:BoundField DataField="Product_List" HeaderText="订单内容" />
+<asp:BoundField DataField="address" HeaderText="联系电话" />
+<asp:BoundField DataField="address" HeaderText="收货地址" />
+<asp:BoundField DataField="price" HeaderText="金额" />
+<asp:BoundField DataField="addtime" HeaderText="下单时间" />
+<asp:HyperLinkField HeaderText="操作" Text="查看" DataNavigateUrlFields="id" DataNavigateUrlFormatString="/Admin/ProductOrder1/Show.aspx?id={0}" />
+<asp:TemplateField Visible="false"><ItemTemplate><asp:LinkButton ID="LinkButton1" runat="server" CausesValidation="False" CommandName="Delete" Text="删除" /></ItemTemplate></asp:TemplateField>
+</Columns>
+</asp:GridView>
+<p><asp:Button ID="btnDelete" runat="server" Text="删除选中" OnClick="btnDelete_Click" OnClientClick="return confirm('你确认要删除吗')" /></p>
+</form>
+</body>
+</html>
