@@ -8,7 +8,8 @@ ROOT=$(cd "$(dirname "$0")" && pwd)
 WEB=${CALRELIO_WEB:-$ROOT/001_CALRELIOWeb/src}
 PORT=${CALRELIO_PORT:-8080}
 RUN=$ROOT/.run/$PORT
-MAIL=$ROOT/.run/mail
+# The mail stand-in listens on port 25 for the whole machine, so its Maildir is one for the machine too.
+MAIL=/tmp/calrelio-mail
 
 stop() {
     for p in nginx fastcgi; do
@@ -27,7 +28,7 @@ mkdir -p "$RUN" "$MAIL/tmp" "$MAIL/new" "$MAIL/cur"
 # aiosmtpd keeps every mail in the Maildir .run/mail.
 grep -q "smtp.mxhichina.com" /etc/hosts || echo "127.0.0.1 smtp.mxhichina.com" >> /etc/hosts
 if ! (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null; then
-    setsid nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox "$MAIL" > "$ROOT/.run/mail.log" 2>&1 < /dev/null &
+    setsid nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox "$MAIL" > "$ROOT/.run/smtp.log" 2>&1 < /dev/null &
 fi
 
 rm -f "$RUN/fastcgi.sock"

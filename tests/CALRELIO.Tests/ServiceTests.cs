@@ -88,7 +88,7 @@ namespace CALRELIO.Tests
 
         private static string MailTo(string address)
         {
-            string dir = Path.Combine(TestDatabase.RepoRoot, ".run", "mail", "new");
+            string dir = "/tmp/calrelio-mail/new";
             for (int i = 0; i < 50; i++)
             {
                 foreach (string f in Directory.GetFiles(dir))
