@@ -150,13 +150,18 @@ namespace CALRELIO.Tests
         [Fact]
         public void OrderIsListedWithItsAddressShownInFullAndDeleted()
         {
-            site.Sql("insert into Address(name, phone, address, sheng, shi, xian, state, type, userid) values('acm buyer', '139', 'Street 8', 'P-', 'C-', 'X-', 1, 1, 0)");
-            site.Sql("insert into K2_Order_List(address, addtime, paystate, price, Product_List, state, userid) values((select max(id) from Address), '2020-01-02', 0, 30, 'acm tea,2个。', 0, '0')");
+            site.Sql("insert into Articles(title, menuid, types, source) values('acm tea', 13, 2, '15')");
+            string shop = "/Shop.aspx?" + site.Scalar("select max(id) from Articles") + "=2";
+            Browser buyer = new Browser(site);
+            string page = buyer.PostBack(shop, buyer.Get(shop), F("TxtName", "acm buyer", "DropDownList1", "男", "Txtage", "30", "txtphone", "139",
+                "txtsheng", "P-", "txtshi", "C-", "txtxian", "X-", "txtaddress", "Street 8", "BtnAddressOK", "保存地址"));
+            buyer.PostBack(shop, page, F("Btnok", "确认购买"));
+            string order = site.Scalar("select id from K2_Order_List where Product_List like 'acm tea,2个。%'");
+            // An order whose address row is gone (no page of the site deletes addresses).
             site.Sql("insert into K2_Order_List(address, addtime, paystate, price, Product_List, state, userid) values(999999, '2020-01-03', 0, 5, 'acm lost', 0, '0')");
-            string order = site.Scalar("select id from K2_Order_List where Product_List='acm tea,2个。'");
             Browser b = Admin();
             string list = b.Get("/admin/productorder/list.aspx");
-            Assert.Contains("|acm buyer|acm tea,2个。|139|Street 8|30|", Row(list, "acm buyer"));
+            Assert.Contains("|acm buyer|acm tea,2个。   |139|Street 8|30|", Row(list, "acm buyer"));
             Assert.Contains("|产品已被删除|999999|", Row(list, "产品已被删除"));
             Assert.Contains("Show.aspx?id=" + order, Row(list, "acm buyer"));
 
@@ -164,7 +169,7 @@ namespace CALRELIO.Tests
             Assert.Contains("value=\"acm buyer\"", show);
             Assert.Contains("value=\"139\"", show);
             Assert.Contains("value=\"P-C-X-Street 8\"", show);
-            Assert.Contains("acm tea,2个。</textarea>", show);
+            Assert.Contains("acm tea,2个。   </textarea>", show);
 
             Assert.Null(Row(b.PostBack("/admin/productorder/list.aspx", list, F(Box(list, "acm buyer"), "on", "btnDelete", "删除选中")), "acm buyer"));
         }
