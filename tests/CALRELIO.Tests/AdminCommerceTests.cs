@@ -64,7 +64,7 @@ namespace CALRELIO.Tests
             Assert.Contains("|" + id + "|acm_del|acm_del|", Row(list, "acm_del"));
             b.PostBack("/admin/users/list.aspx", list, F("btnDelete", "删除选中"));
             Assert.Equal("1", site.Scalar("select count(*) from users where id=" + id));
-            string after = b.PostBack("/admin/users/list.aspx", list, F(Box(list, id), "on", "btnDelete", "删除选中"));
+            string after = b.PostBack("/admin/users/list.aspx", list, F(Box(list, "acm_del"), "on", "btnDelete", "删除选中"));
             Assert.Null(Row(after, "acm_del"));
             Assert.Equal("0", site.Scalar("select count(*) from users where id=" + id));
         }
