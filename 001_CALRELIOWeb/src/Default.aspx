@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Index_Static.aspx.cs" Inherits="CALRELIO.Web.Default" %>
