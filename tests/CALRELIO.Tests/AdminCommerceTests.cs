@@ -150,7 +150,7 @@ namespace CALRELIO.Tests
         [Fact]
         public void OrderIsListedWithItsAddressShownInFullAndDeleted()
         {
-            site.Sql("insert into Articles(title, menuid, types, source) values('acm tea', 13, 2, '15')");
+            site.Sql("insert into Articles(title, menuid, types, source, addtime) values('acm tea', 13, 2, '15', '2024-01-01 00:00:00')");
             string shop = "/Shop.aspx?" + site.Scalar("select max(id) from Articles") + "=2";
             Browser buyer = new Browser(site);
             string page = buyer.PostBack(shop, buyer.Get(shop), F("TxtName", "acm buyer", "DropDownList1", "男", "Txtage", "30", "txtphone", "139",

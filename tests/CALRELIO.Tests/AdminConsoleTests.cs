@@ -220,7 +220,7 @@ namespace CALRELIO.Tests
             Submit(b, "/Admin/Menu/Modify.aspx?id=" + id, new Form { { "TxtMenuName", "Menu teapots" }, { "DDLMenuType", "2" }, { "BtnSave", "保存" } });
             Assert.Equal("Menu teapots|2|1", site.Scalar("select Name||'|'||Types||'|'||Groups from menu where id=" + id));
 
-            site.Sql("insert into Articles(title, menuid, types) values('Held', " + id + ", 1)");
+            site.Sql("insert into Articles(title, menuid, types, addtime) values('Held', " + id + ", 1, '2024-01-01 00:00:00')");
             string list = b.Get("/Admin/Menu/List.aspx?id=1");
             Form del = new Form { { Regex.Match(list, "name=\"([^\"]*DeleteThis)\" /></td><td>" + id + "</td>").Groups[1].Value, "on" }, { "btnDelete", "删除选中" } };
             Assert.Contains("不可删除", b.PostBack("/Admin/Menu/List.aspx?id=1", list, del));
@@ -234,8 +234,6 @@ namespace CALRELIO.Tests
         [Fact]
         public void SinglePageMenuCreatesItsArticle()
         {
-            // Menu/Add predicts the new ids as MAX(id)+1; AUTOINCREMENT skips the ids of deleted newest rows.
-            site.Sql("update sqlite_sequence set seq=(select max(id) from menu) where name='menu'; update sqlite_sequence set seq=(select ifnull(max(id),0) from Articles) where name='Articles'");
             Browser b = Admin();
             Submit(b, "/Admin/Menu/Add.aspx", new Form { { "DDLFatherID", "1" }, { "TxtMenuName", "About kettles" }, { "DDLMenuType", "3" }, { "TxtDes", "Who we are" }, { "BtnSave", "保存" } });
             string id = site.Scalar("select id from menu where Name='About kettles'");

@@ -21,9 +21,6 @@ namespace CALRELIO.Tests
         public PublicSiteTests(SiteFixture site)
         {
             this.site = site;
-            // The admin pages always write addtime, which the templates print; rows other tests put
-            // straight into the table may lack it.
-            site.Sql("update Articles set addtime = " + Time + " where ifnull(addtime, '') = '';");
         }
 
         private string Menu(string name, string father, int types)

@@ -20,8 +20,8 @@ namespace CALRELIO.Tests
         [Fact]
         public void SearchListsMatchingTitlesOrSaysNothingFound()
         {
-            site.Sql("insert into Articles(title, menuid, types) values('Searchable kettle', 7, 1)");
-            site.Sql("insert into Articles(title, menuid, types) values('Fragment kettle', 0, 4)");
+            site.Sql("insert into Articles(title, menuid, types, addtime) values('Searchable kettle', 7, 1, '2024-01-01 00:00:00')");
+            site.Sql("insert into Articles(title, menuid, types, addtime) values('Fragment kettle', 0, 4, '2024-01-01 00:00:00')");
             string found = new Browser(site).Get("/Service/Search.ashx?q=kettle");
             Assert.Contains("<a href='/html/7_", found);
             Assert.Contains("Searchable kettle", found);
@@ -54,7 +54,7 @@ namespace CALRELIO.Tests
         [Fact]
         public void ViewCounterRises()
         {
-            site.Sql("insert into Articles(id, title, menuid, types) values(601, 'Counted', 7, 1)");
+            site.Sql("insert into Articles(id, title, menuid, types, addtime) values(601, 'Counted', 7, 1, '2024-01-01 00:00:00')");
             new Browser(site).Get("/Service/Hot.ashx?id=601");
             new Browser(site).Get("/Service/Hot.ashx?id=601");
             Assert.Equal("2", site.Scalar("select hot from Articles where id=601"));

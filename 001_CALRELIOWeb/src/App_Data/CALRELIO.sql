@@ -1,4 +1,5 @@
--- CALRELIO 数据库结构与初始数据（SQLite）。启动脚本和测试用 sqlite3 由此文件建库 App_Data/CALRELIO.db
+-- CALRELIO 数据库结构与初始数据（SQLite）。menu 与 Articles 的 id 不用 AUTOINCREMENT：Menu/Add 以 GetMaxId()+1 预知新 id。
+-- 启动脚本和测试用 sqlite3 由此文件建库 App_Data/CALRELIO.db
 
 create table Address (
   id INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -49,7 +50,7 @@ create table Ads (
   types INTEGER
 );
 create table Articles (
-  id INTEGER PRIMARY KEY AUTOINCREMENT,
+  id INTEGER PRIMARY KEY,
   title TEXT,
   keywords TEXT,
   description TEXT,
@@ -98,7 +99,7 @@ create table Links (
   types INTEGER
 );
 create table menu (
-  id INTEGER PRIMARY KEY AUTOINCREMENT,
+  id INTEGER PRIMARY KEY,
   FatherMenuId INTEGER,
   Name TEXT,
   Orders INTEGER,
