@@ -102,9 +102,9 @@ namespace CALRELIO.Web.Admin.Static
         protected void BtnProductOrder_Click(object sender, EventArgs e)
         {
             if (Statics.StaticProductOrder())
-                MessageBox.ShowSuccess(this, "订购页生成成功");
+                MessageBox.ShowSuccess(this, "首页生成成功");
             else
-                MessageBox.ShowFail(this, "订购页生成失败");
+                MessageBox.ShowFail(this, "首页生成失败");
         }
 
         protected void btnSearch_Click(object sender, EventArgs e)
