@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
-using System.Web;
 using Xunit;
 
 namespace CALRELIO.Tests
@@ -40,29 +37,6 @@ namespace CALRELIO.Tests
             return null;
         }
 
-        /// <summary>Posts the page back as multipart/form-data, as a browser does with every file field on the form.</summary>
-        private string PostFiles(Browser b, string path, string html, Dictionary<string, string> fields, params string[] fileFields)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                form[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value);
-            foreach (KeyValuePair<string, string> kv in fields) form[kv.Key] = kv.Value;
-            StringBuilder sb = new StringBuilder();
-            foreach (KeyValuePair<string, string> kv in form)
-                sb.Append("--x\r\nContent-Disposition: form-data; name=\"" + kv.Key + "\"\r\n\r\n" + kv.Value + "\r\n");
-            foreach (string f in fileFields)
-                sb.Append("--x\r\nContent-Disposition: form-data; name=\"" + f + "\"; filename=\"\"\r\nContent-Type: application/octet-stream\r\n\r\n\r\n");
-            byte[] body = Encoding.UTF8.GetBytes(sb.Append("--x--\r\n").ToString());
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(site.BaseUrl + path);
-            req.CookieContainer = b.Cookies;
-            req.Method = "POST";
-            req.ContentType = "multipart/form-data; boundary=x";
-            using (Stream s = req.GetRequestStream()) s.Write(body, 0, body.Length);
-            using (WebResponse resp = req.GetResponse())
-            using (StreamReader r = new StreamReader(resp.GetResponseStream(), Encoding.UTF8))
-                return r.ReadToEnd();
-        }
-
         [Fact]
         public void ArticleAddRefusesEmptyTitleThenSaves()
         {
@@ -73,7 +47,7 @@ namespace CALRELIO.Tests
             Assert.Contains("标题不可以为空", refused);
             Assert.Equal("0", site.Scalar("select count(*) from Articles where menuid=" + menu));
 
-            string saved = PostFiles(b, "/admin/articles/add.aspx", page, new Dictionary<string, string> {
+            string saved = b.PostBackEmptyFiles("/admin/articles/add.aspx", page, new Dictionary<string, string> {
                 { "DDLMenyID", menu }, { "TxtTitle", "Added article" }, { "TxtContent", "<p>body</p>" }, { "CBTui", "on" }, { "BtnSave", "保存" } }, "FUHandPic", "FuProductPic");
             Assert.Contains("保存成功", saved);
             Assert.Equal("Added article|<p>body</p>|1|admin|1|1", site.Scalar("select title, content, authorid, author, types, tui from Articles where menuid=" + menu));
@@ -87,7 +61,7 @@ namespace CALRELIO.Tests
             Browser b = Admin();
             string page = b.Get("/admin/articles/modify.aspx?id=" + id);
             Assert.Contains("Old title", page);
-            string saved = PostFiles(b, "/admin/articles/modify.aspx?id=" + id, page, new Dictionary<string, string> {
+            string saved = b.PostBackEmptyFiles("/admin/articles/modify.aspx?id=" + id, page, new Dictionary<string, string> {
                 { "DDLMenyID", menu }, { "TxtTitle", "New title" }, { "CBTui", "on" }, { "TxtPicUrl", "/upload/typed.png" }, { "BtnSave", "保存" } }, "FUHandPic", "FuProductPic");
             Assert.Contains("修改成功", saved);
             Assert.Equal("New title|1|/upload/typed.png|" + menu, site.Scalar("select title, hot, handpic, menuid from Articles where id=" + id));
@@ -141,7 +115,7 @@ namespace CALRELIO.Tests
             Article("Kind single", m, 3);
             Browser b = Admin();
             string page = b.Get("/admin/articles/add.aspx?type=4");
-            Assert.Contains("保存成功", PostFiles(b, "/admin/articles/add.aspx?type=4", page, new Dictionary<string, string> {
+            Assert.Contains("保存成功", b.PostBackEmptyFiles("/admin/articles/add.aspx?type=4", page, new Dictionary<string, string> {
                 { "DDLMenyID", "0" }, { "TxtTitle", "Kind fragment" }, { "BtnSave", "保存" } }, "FUHandPic", "FuProductPic"));
             string list = b.Get("/admin/articles/list.aspx"), dan = b.Get("/admin/articles/list_dan.aspx"), duan = b.Get("/admin/articles/list_duan.aspx");
             Assert.True(list.Contains("Kind text") && !list.Contains("Kind single") && !list.Contains("Kind fragment"));

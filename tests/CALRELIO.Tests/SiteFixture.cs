@@ -43,10 +43,7 @@ namespace CALRELIO.Tests
         /// <summary>Runs a statement on the site's database (for rows no page of the site creates).</summary>
         public void Sql(string sql)
         {
-            ProcessStartInfo psi = new ProcessStartInfo("sqlite3", "\"" + Path.Combine(Web, "App_Data", "CALRELIO.db") + "\" \"" + sql.Replace("\"", "\\\"") + "\"");
-            psi.UseShellExecute = false;
-            psi.RedirectStandardOutput = true;
-            using (Process p = Process.Start(psi)) { p.WaitForExit(); }
+            Scalar(sql);
         }
 
         /// <summary>Reads one value from the site's database.</summary>
@@ -125,30 +122,47 @@ namespace CALRELIO.Tests
             return Send(path, Encoding.UTF8.GetBytes(sb.ToString()), "application/x-www-form-urlencoded");
         }
 
-        /// <summary>Posts the page back: its hidden fields plus the given controls' values.</summary>
-        public string PostBack(string path, string html, Dictionary<string, string> fields)
+        /// <summary>The page's hidden fields plus the given controls' values.</summary>
+        private static Dictionary<string, string> Fields(string html, Dictionary<string, string> fields)
         {
             Dictionary<string, string> form = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
                 form[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value);
             foreach (KeyValuePair<string, string> kv in fields) form[kv.Key] = kv.Value;
-            return Post(path, form);
+            return form;
+        }
+
+        /// <summary>Posts the page back: its hidden fields plus the given controls' values.</summary>
+        public string PostBack(string path, string html, Dictionary<string, string> fields)
+        {
+            return Post(path, Fields(html, fields));
         }
 
         /// <summary>Posts the page back as multipart/form-data with one file (name, file name, bytes).</summary>
         public string PostBackFile(string path, string html, Dictionary<string, string> fields, string fileField, string fileName, byte[] file)
         {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                form[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value);
-            foreach (KeyValuePair<string, string> kv in fields) form[kv.Key] = kv.Value;
+            return PostMultipart(path, Fields(html, fields), new string[] { fileField }, fileName, file);
+        }
+
+        /// <summary>Posts the page back as multipart/form-data with the given file fields left empty, as a browser does.</summary>
+        public string PostBackEmptyFiles(string path, string html, Dictionary<string, string> fields, params string[] fileFields)
+        {
+            return PostMultipart(path, Fields(html, fields), fileFields, "", new byte[0]);
+        }
+
+        private string PostMultipart(string path, Dictionary<string, string> form, string[] fileFields, string fileName, byte[] file)
+        {
             string boundary = "----calrelio" + Guid.NewGuid().ToString("N");
             MemoryStream body = new MemoryStream();
             foreach (KeyValuePair<string, string> kv in form)
                 Write(body, "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + kv.Key + "\"\r\n\r\n" + kv.Value + "\r\n");
-            Write(body, "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
-            body.Write(file, 0, file.Length);
-            Write(body, "\r\n--" + boundary + "--\r\n");
+            foreach (string fileField in fileFields)
+            {
+                Write(body, "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+                body.Write(file, 0, file.Length);
+                Write(body, "\r\n");
+            }
+            Write(body, "--" + boundary + "--\r\n");
             return Send(path, body.ToArray(), "multipart/form-data; boundary=" + boundary);
         }
 
