@@ -25,7 +25,7 @@ mkdir -p "$RUN" "$MAIL/tmp" "$MAIL/new" "$MAIL/cur"
 [ -f "$WEB/App_Data/CALRELIO.db" ] || sqlite3 "$WEB/App_Data/CALRELIO.db" < "$WEB/App_Data/CALRELIO.sql"
 
 # Mail: the code sends through smtp.mxhichina.com:25; here that host is this machine, where
-# aiosmtpd keeps every mail in the Maildir .run/mail.
+# aiosmtpd keeps every mail in the Maildir $MAIL.
 grep -q "smtp.mxhichina.com" /etc/hosts || echo "127.0.0.1 smtp.mxhichina.com" >> /etc/hosts
 if ! (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null; then
     setsid nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox "$MAIL" > "$ROOT/.run/smtp.log" 2>&1 < /dev/null &

@@ -37,7 +37,7 @@ namespace CALRELIO.Web
             }
             catch
             {
-                Response.Write(bll.StaticMenu_ArtList_SingleToAspx((Request.QueryString["q"]), 1));
+                Response.Write(bll.StaticMenu_ArtList_SingleToAspx((Request.QueryString["q"].Replace(".html", "")), 1));
             }
         }
     }

@@ -78,7 +78,7 @@ namespace CALRELIO.Assist
         /// <returns></returns>
         public static string GetSystemTime()
         {
-            return DateTime.Now.ToString();
+            return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
         /// <summary>

@@ -51,6 +51,8 @@ namespace CALRELIO.Tests
                 { "DDLMenyID", menu }, { "TxtTitle", "Added article" }, { "TxtContent", "<p>body</p>" }, { "CBTui", "on" }, { "BtnSave", "保存" } }, "FUHandPic", "FuProductPic");
             Assert.Contains("保存成功", saved);
             Assert.Equal("Added article|<p>body</p>|1|admin|1|1", site.Scalar("select title, content, authorid, author, types, tui from Articles where menuid=" + menu));
+            // The home page's recommended list cuts the add time as yyyy-MM-dd to show month and day.
+            Assert.Contains(">Added article</a> " + DateTime.Now.ToString("MM-dd") + "</li>", new Browser(site).Get("/"));
         }
 
         [Fact]

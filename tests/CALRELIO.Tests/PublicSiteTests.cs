@@ -92,6 +92,29 @@ namespace CALRELIO.Tests
             Assert.Contains("第2页/共2页", second);
 
             Assert.Contains("参数错误，请修改。", b.Get("/List.aspx?q="));
+            Assert.Contains("第1页/共2页", b.Get("/List.aspx?q=" + menu + ".html&p=x.html"));
+        }
+
+        [Fact]
+        public void StaticAddressesAnswerInDynamicMode()
+        {
+            Browser b = new Browser(site);
+            Assert.Contains("<title>首页 - ", b.Get("/Admin/Logout.aspx"));
+            Assert.Equal("/index.html", b.Url);
+            Assert.Contains("<h2>产品</h2>", b.Get("/html/13.html"));
+        }
+
+        [Fact]
+        public void SearchPageListsTheMatchingArticlesOnly()
+        {
+            string menu = Menu("SeekMenu", "1", 1);
+            string found = Article("SeekTeapot", menu, 1, "", "");
+            Article("SeekKettle", menu, 1, "", "");
+
+            string html = new Browser(site).Get("/Search.aspx?q=Teapot");
+
+            Assert.Contains("<li><a href=\"alone.aspx?q=" + found + ".html\">SeekTeapot</a> 2024-05-01</li>", html);
+            Assert.DoesNotContain("SeekKettle", html);
         }
 
         private static string Main(string html)
@@ -131,10 +154,14 @@ namespace CALRELIO.Tests
             Assert.Contains("<span id=\"LblPrice\">60.00元</span>", shown);
             Assert.Equal("LiLei|13800000000|女", site.Scalar("select name || '|' || phone || '|' || Sex from Address order by id desc limit 1;"));
 
-            b.PostBack(path, shown, new Dictionary<string, string> { { "Btnok", "确认购买" } });
-            Match pay = Regex.Match(b.Url, "^/html/14_39\\.html\\?number=(\\w+)&price=60&name=LiLei$");
+            string payPage = b.PostBack(path, shown, new Dictionary<string, string> { { "Btnok", "确认购买" } });
+            Match pay = Regex.Match(b.Url, "^/html/14_39\\.html(\\?number=(\\w+)&price=60&name=LiLei)$");
             Assert.True(pay.Success, b.Url);
-            Assert.Equal("60|1|0", site.Scalar("select amount || '|' || state || '|' || usreid from U_Pay where number = '" + pay.Groups[1].Value + "';"));
+            // The seeded payment page (article 39) passes its query on to the Alipay form.
+            Assert.Contains("<a id=\"pay\" href=\"/alipay/alipay.aspx\">", payPage);
+            Assert.Contains("document.getElementById(\"pay\").href += location.search;", payPage);
+            Assert.Contains("name='out_trade_no' value='" + pay.Groups[2].Value + "'", b.Get("/alipay/alipay.aspx" + pay.Groups[1].Value));
+            Assert.Equal("60|1|0", site.Scalar("select amount || '|' || state || '|' || usreid from U_Pay where number = '" + pay.Groups[2].Value + "';"));
             Assert.Equal("60|ShopKettle,2个。   |0", site.Scalar("select price || '|' || Product_List || '|' || paystate from K2_Order_List order by id desc limit 1;"));
         }
 

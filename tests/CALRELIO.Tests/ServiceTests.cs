@@ -40,7 +40,8 @@ namespace CALRELIO.Tests
         [Fact]
         public void OrderIsStoredAndCategoryOptionsListChildren()
         {
-            string reply = new Browser(site).Post("/Service/Order.ashx", new Dictionary<string, string> { { "types", "2" }, { "productid", "17" }, { "name", "Han Meimei" }, { "phone", "555-0199" }, { "address", "1 Long Road" }, { "title", "Teapot" }, { "content", "two please" } });
+            // A signed-in member's "types" cookie does not stand in for the order's types.
+            string reply = new Browser(site).SignIn("3", "member", "user").Post("/Service/Order.ashx", new Dictionary<string, string> { { "types", "2" }, { "productid", "17" }, { "name", "Han Meimei" }, { "phone", "555-0199" }, { "address", "1 Long Road" }, { "title", "Teapot" }, { "content", "two please" } });
             Assert.Equal("添加成功", reply);
             Assert.Equal("Han Meimei|17|1 Long Road|1", site.Scalar("select name || '|' || productid || '|' || address || '|' || states from ProductOrder where phone='555-0199'"));
 
@@ -65,7 +66,7 @@ namespace CALRELIO.Tests
         {
             string reply = new Browser(site).Post("/Service/Error.ashx", new Dictionary<string, string> { { "domian", "shop.example" }, { "Url", "/x.html" }, { "type", "js" }, { "Source", "undefined is not a function" } });
             Assert.Equal("添加成功", reply);
-            Assert.Equal("shop.example|js", site.Scalar("select domian || '|' || type from Error where content='undefined is not a function'"));
+            Assert.Equal("shop.example|js|/x.html", site.Scalar("select domian || '|' || type || '|' || url from Error where content='undefined is not a function'"));
             string page = new Browser(site).Post("/Error.aspx", new Dictionary<string, string> { { "where", "checkout" } });
             Assert.StartsWith("where=checkout", page);
         }

@@ -286,3 +286,8 @@ insert into menu(id, FatherMenuId, Name, Orders, Groups, states) values(1, 1, '�
 insert into menu(id, FatherMenuId, Name, Orders, Groups, states) values(2, 2, '顶级菜单', 0, 2, 1);
 -- 产品分类的根
 insert into ProductList(id, fatherid, name, orders, states) values(1, 1, '顶级分类', 0, 1);
+-- 购买页所指的两页：/html/13.html 产品列表，/html/14_39.html 付款页（把订单的 number、price、name 带到支付宝付款表单）
+insert into menu(id, FatherMenuId, Name, Orders, Types, url, Groups, states, templateart, templatelist) values(13, 1, '产品', 13, 2, '', 1, 1, '', '');
+insert into menu(id, FatherMenuId, Name, Orders, Types, url, Groups, states, templateart, templatelist) values(14, 1, '付款', 14, 3, '14_39.html', 1, 1, '', '');
+insert into Articles(id, title, author, authorid, content, menuid, addtime, addtimeunix, hot, types, tui, states)
+  values(39, '付款', '超级管理员', 1, '<p>订单已生成，请付款。</p><p><a id="pay" href="/alipay/alipay.aspx">去支付宝付款</a></p><script type="text/javascript">document.getElementById("pay").href += location.search;</script>', 14, '2026-01-01 00:00:00', '1767225600', 0, 3, 0, 1);

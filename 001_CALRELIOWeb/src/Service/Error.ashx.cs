@@ -25,9 +25,9 @@ namespace CALRELIO.Web.Service
                     domian = context.Request.Params["domian"];
                 }
                 string url = "";
-                if (context.Request.Params["Url"] != null)
+                if ((context.Request.QueryString["Url"] ?? context.Request.Form["Url"]) != null)
                 {
-                    url = context.Request.Params["Url"];
+                    url = (context.Request.QueryString["Url"] ?? context.Request.Form["Url"]);
                 }
                 string type = "";
                 if (context.Request.Params["type"] != null)

@@ -28,9 +28,9 @@ namespace CALRELIO.Web.Service
                 string ProductId = "";
                 string Address = "";
                 string Types = "";
-                if (context.Request.Params["types"] != null)
+                if ((context.Request.QueryString["types"] ?? context.Request.Form["types"]) != null)
                 {
-                    Types = context.Request.Params["types"];
+                    Types = (context.Request.QueryString["types"] ?? context.Request.Form["types"]);
                 }
                 if (context.Request.Params["productid"] != null)
                 {
