@@ -65,7 +65,7 @@ namespace CALRELIO.DAL
         /// </summary>
         public bool Update(Model.Articles model)
         {
-            return DbHelperSQLite.Update("Articles", "title,keywords,description,author,authorid,content,menuid,addtime,addtimeunix,source,handpic,hot,types,productUrl,productprice,productpic,downurl,discuss,states", "id", model);
+            return DbHelperSQLite.Update("Articles", "title,keywords,description,author,authorid,content,menuid,addtime,addtimeunix,source,handpic,types,tui,productUrl,productprice,productpic,downurl,discuss,states", "id", model);
         }
 
         /// <summary>

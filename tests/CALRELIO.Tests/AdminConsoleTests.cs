@@ -106,14 +106,16 @@ namespace CALRELIO.Tests
             Browser b = Admin();
             try
             {
-                string page = Submit(b, "/Admin/Update.aspx", new Form { { "TxtSiteName", "Kettle Works" }, { "TxtEmail", "tea@kettle.test" }, { "BtnSave", "保存" } });
+                string page = Submit(b, "/Admin/Update.aspx", new Form { { "TxtSiteName", "Kettle Works" }, { "TxtEmail", "tea@kettle.test" }, { "txturl", "Kettle foot words" }, { "BtnSave", "保存" } });
                 Assert.Contains("修改成功", page);
                 Assert.Equal("Kettle Works|tea@kettle.test|CALRELIO", site.Scalar("select websitename||'|'||email||'|'||companyname from WebInfo where id=1"));
                 Assert.Contains("value=\"Kettle Works\"", b.Get("/Admin/Update.aspx"));
                 Submit(b, "/Admin/Static/Static.aspx", new Form { { "BtnStaticIndex", "生成首页" } });
-                Assert.Contains("Kettle Works", b.Get("/index.html"));
+                string home = b.Get("/index.html");
+                Assert.Contains("Kettle Works", home);
+                Assert.Contains(">Kettle foot words</a>", home);
             }
-            finally { site.Sql("update WebInfo set websitename='CALRELIO', email='' where id=1"); }
+            finally { site.Sql("update WebInfo set websitename='CALRELIO', email='', footwords='http://localhost/' where id=1"); }
         }
 
         [Fact]

@@ -60,13 +60,16 @@ namespace CALRELIO.Tests
         {
             string menu = Menu("ModMenu", 1);
             string id = Article("Old title", menu, 1);
+            site.Sql("update Articles set tui=1, hot=7 where id=" + id);
             Browser b = Admin();
             string page = b.Get("/admin/articles/modify.aspx?id=" + id);
             Assert.Contains("Old title", page);
+            Assert.Matches("<input id=\"CBTui\"[^>]*checked=\"checked\"", page);
             string saved = b.PostBackEmptyFiles("/admin/articles/modify.aspx?id=" + id, page, new Dictionary<string, string> {
                 { "DDLMenyID", menu }, { "TxtTitle", "New title" }, { "CBTui", "on" }, { "TxtPicUrl", "/upload/typed.png" }, { "BtnSave", "保存" } }, "FUHandPic", "FuProductPic");
             Assert.Contains("修改成功", saved);
-            Assert.Equal("New title|1|/upload/typed.png|" + menu, site.Scalar("select title, hot, handpic, menuid from Articles where id=" + id));
+            // 推荐 is the tui flag; the view count (hot) is kept.
+            Assert.Equal("New title|1|7|/upload/typed.png|" + menu, site.Scalar("select title, tui, hot, handpic, menuid from Articles where id=" + id));
         }
 
         [Fact]
@@ -188,6 +191,12 @@ namespace CALRELIO.Tests
             Assert.Contains("保存成功", b.PostBackFile("/admin/links/ads.aspx", page, new Dictionary<string, string> {
                 { "ddlTypes", "2" }, { "TxtTitle", "Big sale" }, { "TxtPrice", "5" }, { "txtworkprice", "0" }, { "TxtCompName", "Acme" }, { "BtnSave", "保存" } }, "ImgUp", "", new byte[0]));
             Assert.Equal("2|5|Acme", site.Scalar("select types, price, compname from Ads where title='Big sale'"));
+
+            string refused = b.PostBackFile("/admin/links/ads.aspx", page, new Dictionary<string, string> {
+                { "ddlTypes", "2" }, { "TxtTitle", "Formless ad" }, { "TxtPrice", "0" }, { "txtworkprice", "0" }, { "BtnSave", "保存" } }, "ImgUp", "", new byte[0]);
+            Assert.Contains("请至少选择一种广告形式。", refused);
+            Assert.DoesNotContain("保存成功", refused);
+            Assert.Equal("0", site.Scalar("select count(*) from Ads where title='Formless ad'"));
         }
 
         [Fact]

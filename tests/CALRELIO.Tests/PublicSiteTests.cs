@@ -98,6 +98,7 @@ namespace CALRELIO.Tests
         [Fact]
         public void StaticAddressesAnswerInDynamicMode()
         {
+            System.IO.File.Delete(System.IO.Path.Combine(site.Web, "index.html"));
             Browser b = new Browser(site);
             Assert.Contains("<title>首页 - ", b.Get("/Admin/Logout.aspx"));
             Assert.Equal("/index.html", b.Url);

@@ -62,7 +62,7 @@ public partial class Modify :CALRELIO.Assist.Admin_Login_States_Ctrl
            DDLMenyID.DataBind();
            // Must follow DataBind so that the item with this value exists in the list.
            DDLMenyID.SelectedValue = model.menuid.ToString();
-           CBTui.Checked = model.hot == 1 ? true : false;
+           CBTui.Checked = model.tui == 1 ? true : false;
        }
        TxtContent.Text = model.content;
        TxtTitle.Text = model.title;
@@ -125,10 +125,10 @@ public partial class Modify :CALRELIO.Assist.Admin_Login_States_Ctrl
             model.handpic = pic.UpLoadImage(FUHandPic, 1);
        }
        // Reset first so that clearing the checkbox turns the flag off.
-       model.hot = 0;
+       model.tui = 0;
        model.types = LblType.Text;
        if (CBTui.Checked)
-           model.hot = 1;
+           model.tui = 1;
        model.productUrl = TxtProUrl.Text;
        model.downurl = TxtDownUrl.Text;
        model.productprice = TxtProductPrice.Text;

@@ -24,7 +24,7 @@
 <asp:BoundField DataField="menuid" HeaderText="栏目" />
 <asp:BoundField DataField="addtime" HeaderText="添加时间" />
 <asp:HyperLinkField DataNavigateUrlFields="id" DataNavigateUrlFormatString="Modify.aspx?id={0}" Text="修改" />
-<asp:TemplateField><ItemTemplate><asp:LinkButton ID="LinkButton1" runat="server" CommandName="Delete">删除</asp:LinkButton></ItemTemplate></asp:TemplateField>
+<asp:TemplateField Visible="false"><ItemTemplate><asp:LinkButton ID="LinkButton1" runat="server" CommandName="Delete">删除</asp:LinkButton></ItemTemplate></asp:TemplateField>
 </Columns>
 </asp:GridView>
 <p><asp:Button ID="btnDelete" runat="server" Text="删除选中" OnClick="btnDelete_Click" /></p>

@@ -51,21 +51,23 @@ namespace CALRELIO.Web.Admin.Links
                 if (ImgUp.PostedFile.ContentLength > (1024*1024))
                 {
                     CALRELIO.Assist.MessageBox.ShowFail(this,"广告图片像素太大。");
+                    return;
                 }
                 model.images = ps.UpLoadImage(ImgUp,1);
             }
-            CALRELIO.Assist.MessageBox.ShowSuccess(this, CALRELIO.Assist.PageValidate.GetLength(txtidentifying.Text)+"雨");
             if (txtidentifying.Text != "")
             {
                 if (CALRELIO.Assist.PageValidate.GetLength(txtidentifying.Text) < 15)
                 {
                     CALRELIO.Assist.MessageBox.ShowFail(this,"视频代码太短，请重新检查。");
+                    return;
                 }
             }
 
             if (model.images == null && model.price == 0 && model.workprice==0 && model.wxqrcode == "" && model.linkimage=="")
             {
                 CALRELIO.Assist.MessageBox.ShowFail(this,"请至少选择一种广告形式。");
+                return;
             }
             model.types = Convert.ToInt32(ddlTypes.SelectedValue);
             CALRELIO.BLL.Ads bll =new CALRELIO.BLL.Ads();

@@ -21,7 +21,7 @@
 <asp:BoundField DataField="pic" HeaderText="图片" />
 <asp:BoundField DataField="orders" HeaderText="排序" />
 <asp:HyperLinkField DataNavigateUrlFields="id" DataNavigateUrlFormatString="modify.aspx?id={0}" Text="修改" />
-<asp:TemplateField><ItemTemplate><asp:LinkButton ID="LinkButton1" runat="server" CommandName="Delete">删除</asp:LinkButton></ItemTemplate></asp:TemplateField>
+<asp:TemplateField Visible="false"><ItemTemplate><asp:LinkButton ID="LinkButton1" runat="server" CommandName="Delete">删除</asp:LinkButton></ItemTemplate></asp:TemplateField>
 </Columns>
 </asp:GridView>
 <p><asp:Button ID="btnDelete" runat="server" Text="删除选中" OnClick="btnDelete_Click" /></p>
