@@ -46,12 +46,15 @@ namespace CALRELIO.Web
                 resolved += "/";
             //动态模式下静态页不存在时，转给生成它的页面
             Match page = Regex.Match(resolved, @"^/html/(\d+)(_(\d+))?\.html$", RegexOptions.IgnoreCase);
-            if (!System.IO.File.Exists(physical) && resolved.ToLower() == "/index.html")
-                resolved = "/Default.aspx";
-            else if (!System.IO.File.Exists(physical) && page.Success)
+            if (!System.IO.File.Exists(physical) && (page.Success || resolved.ToLower() == "/index.html") && new CALRELIO.BLL.WebConfig().GetModel(3).value == "0")
             {
-                Context.RewritePath(page.Groups[3].Success ? "/alone.aspx" : "/List.aspx", "", "q=" + (page.Groups[3].Success ? page.Groups[3] : page.Groups[1]) + ".html&" + Request.Url.Query.TrimStart('?'));
-                return;
+                if (!page.Success)
+                    resolved = "/Default.aspx";
+                else
+                {
+                    Context.RewritePath(page.Groups[3].Success ? "/alone.aspx" : "/List.aspx", "", "q=" + (page.Groups[3].Success ? page.Groups[3] : page.Groups[1]) + ".html&" + Request.Url.Query.TrimStart('?'));
+                    return;
+                }
             }
             if (resolved != path && resolved != "")
                 Context.RewritePath(resolved, "", Request.Url.Query.TrimStart('?'));
