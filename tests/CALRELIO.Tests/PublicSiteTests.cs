@@ -51,6 +51,9 @@ namespace CALRELIO.Tests
             Assert.Contains("<a href=\"http://slide.example/\" title=\"HomeSlide\"><img src=\"/upload/homeslide.jpg\"", html);
             Assert.Contains("<a href=\"alone.aspx?q=" + art + ".html\">HomeStory</a>", html);
             Assert.Contains("<a href=\"http://friend.example/\" target=\"_blank\">HomeFriend</a>", html);
+            // The about block reads the seeded fragment, article 1.
+            Assert.Contains("<div id=\"about\"><p>这里是网站简介，请在后台 碎片 中修改。</p></div>", html);
+            Assert.DoesNotContain("文章不存在", html);
             // A visitor who is not signed in is not sent away by the member check of the base class.
             Assert.DoesNotContain("alert(", html);
             Assert.DoesNotContain("{atulu", html);

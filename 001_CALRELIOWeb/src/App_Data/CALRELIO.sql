@@ -286,6 +286,9 @@ insert into menu(id, FatherMenuId, Name, Orders, Groups, states) values(1, 1, '�
 insert into menu(id, FatherMenuId, Name, Orders, Groups, states) values(2, 2, '顶级菜单', 0, 2, 1);
 -- 产品分类的根
 insert into ProductList(id, fatherid, name, orders, states) values(1, 1, '顶级分类', 0, 1);
+-- 首页“关于我们”块（模板 {atulu $artduan$ id=1 ...}）所读的碎片，后台 碎片 → 修改
+insert into Articles(id, title, description, author, authorid, content, menuid, addtime, addtimeunix, hot, types, tui, states)
+  values(1, '关于我们', '这里是网站简介，请在后台 碎片 中修改。', '超级管理员', 1, '', 0, '2026-01-01 00:00:00', '1767225600', 0, 4, 0, 1);
 -- 购买页所指的两页：/html/13.html 产品列表，/html/14_39.html 付款页（把订单的 number、price、name 带到支付宝付款表单）
 insert into menu(id, FatherMenuId, Name, Orders, Types, url, Groups, states, templateart, templatelist) values(13, 1, '产品', 13, 2, '', 1, 1, '', '');
 insert into menu(id, FatherMenuId, Name, Orders, Types, url, Groups, states, templateart, templatelist) values(14, 1, '付款', 14, 3, '14_39.html', 1, 1, '', '');
