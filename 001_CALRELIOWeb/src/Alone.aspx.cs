@@ -12,9 +12,10 @@ namespace CALRELIO.Web
         {
 
             DynamicPages Dynamicbll = new DynamicPages();
-            if (Request.QueryString["q"] != null && !string.IsNullOrEmpty(Request.QueryString["q"].Replace(".html", "")))
+            int id;
+            if (Request.QueryString["q"] != null && int.TryParse(Request.QueryString["q"].Replace(".html", ""), out id))
             {
-                Response.Write(Dynamicbll.StaticArtAloneToAspx(int.Parse(Request.QueryString["q"].ToString().Replace(".html", ""))));
+                Response.Write(Dynamicbll.StaticArtAloneToAspx(id));
             }
             else
             {

@@ -76,6 +76,7 @@ namespace CALRELIO.Web
             bool result = bll.Add(model);
             if (result)
             {
+                ViewState["addressid"] = model.id;//本次保存的地址ID
                 LblName.Text = TxtName.Text;//显示姓名
                 LblAddress.Text = txtsheng.Text + txtshi.Text + txtxian.Text + txtaddress.Text;//地址
                 LblPro.Text = PriductAllName();//动态的品名称
@@ -176,8 +177,12 @@ namespace CALRELIO.Web
             string productList = PriductAllName();//产品列表
 
             CALRELIO.Model.K2_Order_List listModel = new CALRELIO.Model.K2_Order_List();
-            CALRELIO.BLL.Address bllAddress = new CALRELIO.BLL.Address();
-            int adrId = bllAddress.GetMaxId();
+            if (ViewState["addressid"] == null)
+            {
+                MessageBox.Showalert(this, "请先保存地址。");
+                return;
+            }
+            int adrId = (int)ViewState["addressid"];
             listModel.address = adrId;//地址ID
             CALRELIO.BLL.K2_Order_List bllK2list = new CALRELIO.BLL.K2_Order_List();
             listModel.addtime = Assistant.GetSystemTime();

@@ -12,7 +12,8 @@ namespace CALRELIO.Web
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            Response.Write(CALRELIO.Assist.DESEncrypt.Encrypt("Data Source=|DataDirectory|\\K2_Address;Pooling=true;Version=3;Password=YOUR_DB_PASSWORD"));
+            if (CALRELIO.Assist.Cookies.LoginState() && CALRELIO.Assist.Cookies.Type() == "admin")
+                Response.Write(CALRELIO.Assist.DESEncrypt.Encrypt(System.Configuration.ConfigurationManager.ConnectionStrings["ConnectionString"].ConnectionString));
         }
     }
 }

@@ -36,10 +36,10 @@ namespace CALRELIO.Assist
                 {
                     rand = new Random(temp * i * unchecked((int)DateTime.Now.Ticks));
                 }
-                int t = rand.Next(allCharArray.Length - 1);
+                int t = rand.Next(allCharArray.Length);
                 while (temp == t)
                 {
-                    t = rand.Next(allCharArray.Length - 1);
+                    t = rand.Next(allCharArray.Length);
                 }
                 temp = t;
                 randomCode += allCharArray[t];

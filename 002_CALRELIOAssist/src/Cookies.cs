@@ -238,7 +238,7 @@ namespace CALRELIO.Assist
         /// <param name="Expires"></param> 过期时间 单位 分钟 
         public static bool SetCookies(string CookieName, Dictionary<string, string> CookiesArray, int Expires)
         {
-            if (CookiesArray.Count > 1)
+            if (CookiesArray.Count > 0)
             {
                 HttpCookie Cookie = new HttpCookie(CookieName);
                 Cookie.Path = "/";

@@ -132,8 +132,8 @@ namespace CALRELIO.Assist
                 else
                 {
                     Menu Menubll = new Menu();
-                    // menuid is nullable and .Value throws when the article has no menu.
-                    Model.Menu Menumodel = Menubll.GetModel(Artmodel.menuid.Value);
+                    // An article with no menu looks up menu 0, which does not exist, so it returns "".
+                    Model.Menu Menumodel = Menubll.GetModel(Artmodel.menuid ?? 0);
                     if (Menumodel == null)
                     {
                         return "";
@@ -200,7 +200,7 @@ namespace CALRELIO.Assist
                 else
                 {
                     Menu Menubll = new Menu();
-                    Model.Menu Menumodel = Menubll.GetModel(Artmodel.menuid.Value);
+                    Model.Menu Menumodel = Menubll.GetModel(Artmodel.menuid ?? 0);
                     if (Menumodel == null)
                     {
                         return false;
@@ -509,10 +509,10 @@ namespace CALRELIO.Assist
             {
                 ovo = ovo.Replace("{includeyingxiao}", GetTemplateReaderHelper("yingxiao.html"));
             }
-            // Every template read through here gets the same footer block appended after include
+            // Every template that was read gets the same footer block appended after include
             // expansion, so each generated page ends with it exactly once, even when the template
-            // has no include tags.
-            return ovo.Insert(ovo.Length, "<div align='center'><p>本网页使用<a href='http://www.sitebuilder.example' target='_blank' title=' 建站系统，sitebuilder，Sqlitecms，netcms'>建站系统(SiteBuilder)</a>内核编译,安全，快速。</p></div>");
+            // has no include tags; a template that could not be read stays "".
+            return ovo == "" ? ovo : ovo.Insert(ovo.Length, "<div align='center'><p>本网页使用<a href='http://www.sitebuilder.example' target='_blank' title=' 建站系统，sitebuilder，Sqlitecms，netcms'>建站系统(SiteBuilder)</a>内核编译,安全，快速。</p></div>");
         }
         public string GetTemplateReaderHelper(string TemplateName)
         {
@@ -533,6 +533,10 @@ namespace CALRELIO.Assist
                 // Any read failure, including a missing file or a bad Encode setting, yields an
                 // empty string; callers treat "" as "template not found".
                 return "";
+            }
+            finally
+            {
+                if (reader != null) reader.Close();
             }
         }
         /// <summary>

@@ -20,6 +20,7 @@ namespace CALRELIO.Assist
             if (File.Exists(Filepath))
             {
                 File.Delete(Filepath);
+                return true;
             }
             return false;
         }
@@ -43,6 +44,10 @@ namespace CALRELIO.Assist
             catch
             {
                 return "";
+            }
+            finally
+            {
+                if (sFile != null) sFile.Close();
             }
         }
 

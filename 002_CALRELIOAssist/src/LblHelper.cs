@@ -176,7 +176,7 @@ namespace CALRELIO.Assist
             }
 
             
-            if (ChildList.Count < 0)
+            if (ChildList.Count < 1)
                 return "根据标签没有取到值，请检查标签是否正确，或检查是否菜单不存在。";
             string LeftRep = "";
             string RightRep = "";
@@ -686,18 +686,18 @@ namespace CALRELIO.Assist
                 else {
                     RepCur = CurrentPage.ToString();
                 }
-                strb.Append(lastpage.Replace("urls", LblReplacePages(MenuId, (CurrentPage - 1) <= 0 ? "" : (CurrentPage - 2).ToString())));
+                strb.Append(lastpage.Replace("urls", LblReplacePages(MenuId, (CurrentPage - 2) <= 0 ? "" : "__" + (CurrentPage - 2))));
                 for (int i = 0;i<CountPage;i++)
                 {
                     strb.Append(currentpage.Replace("urls", LblReplacePages(MenuId, i == 0 ? "" : "__"+ i.ToString())).Replace("pages", (i + 1).ToString()));
                 }
-                strb.Append(nextpage.Replace("urls", LblReplacePages(MenuId, (CountPage - CurrentPage == 0 ? "__" + CurrentPage : "__" + CurrentPage))));
+                strb.Append(nextpage.Replace("urls", LblReplacePages(MenuId, (CountPage - CurrentPage == 0 ? "__" + (CurrentPage - 1) : "__" + CurrentPage))));
             }
             else {
-                strb.Append(lastpage.Replace("urls", LblReplacePages(MenuId, (CurrentPage - 1) <= 0 ? "" : "__"+(CurrentPage - 2))));
+                strb.Append(lastpage.Replace("urls", LblReplacePages(MenuId, (CurrentPage - 2) <= 0 ? "" : "__"+(CurrentPage - 2))));
                 if ((CountPage - CurrentPage)>= 8)//大于8页
                 {
-                    for (int i = CurrentPage; i < CurrentPage + 7; i++)
+                    for (int i = CurrentPage - 1; i < CurrentPage + 6; i++)
                     {
                         strb.Append(currentpage.Replace("urls", LblReplacePages(MenuId, i == 0 ? "" : "__" + i.ToString())).Replace("pages", (i + 1).ToString()));
                     }
@@ -708,7 +708,7 @@ namespace CALRELIO.Assist
                         strb.Append(currentpage.Replace("urls", LblReplacePages(MenuId, i == 0 ? "" : "__" + i.ToString())).Replace("pages", (i + 1).ToString()));
                     }
                 }
-                strb.Append(nextpage.Replace("urls", LblReplacePages(MenuId, (CountPage - CurrentPage == 1 ? "__" + CurrentPage : "__" + CurrentPage))));
+                strb.Append(nextpage.Replace("urls", LblReplacePages(MenuId, (CountPage - CurrentPage == 0 ? "__" + (CurrentPage - 1) : "__" + CurrentPage))));
             }
             strb.Append(countpage.Replace("pages", CurrentPage.ToString()).Replace("counts",CountPage.ToString()));
             return strb.ToString();
@@ -835,6 +835,10 @@ namespace CALRELIO.Assist
                     types = dic["types"].ToString();
             }
             #endregion
+            if (limit == "")
+            {
+                limit = ConfigurationManager.AppSettings["ArtList"];
+            }
             BLL.Articles art = new BLL.Articles();
             List<Model.Articles> listArts = new List<Model.Articles>();
             switch (types)
@@ -935,7 +939,7 @@ namespace CALRELIO.Assist
                 .Replace("downurl", model.downurl)
                 .Replace("discuss", model.discuss)
                 .Replace("contents", model.content)
-                .Replace("menuname",MenuName((int)model.menuid))
+                .Replace("menuname",MenuName(Convert.ToInt32(model.menuid)))
                 .Replace("menuurl", Urls("menu", Convert.ToInt32(model.menuid), 0));
                
         }
@@ -948,7 +952,7 @@ namespace CALRELIO.Assist
         /// <returns></returns>
         private string LblReplaceMenu(Model.Menu model, string rep)
         {
-            return rep.Replace("urls", Urls("menu", model.Id, 0)).Replace("names", model.Name).Replace("descriptions", model.descript).Replace("keywordss", model.descript);
+            return rep.Replace("urls", Urls("menu", model.Id, 0)).Replace("names", model.Name).Replace("descriptions", model.descript).Replace("keywordss", model.keywords);
         }
 
         /// <summary>

@@ -74,6 +74,11 @@ namespace CALRELIO.Assist
             {
                 return false;
             }
+            finally
+            {
+                message.Dispose();
+                client.Dispose();
+            }
         }
 
     }

@@ -17,7 +17,7 @@ namespace CALRELIO.Assist
         /// <param name="Message">需要提示出的消息</param>
         public static void Show(Page page, string msg)
         {
-            page.ClientScript.RegisterClientScriptBlock(page.GetType(), "myscript", "<script>ShowSuccessTip('" + msg.ToString() + "');</script>");
+            page.ClientScript.RegisterClientScriptBlock(page.GetType(), "myscript", "<script>ShowSuccessTip('" + HttpUtility.JavaScriptStringEncode(msg) + "');</script>");
 
         }
         
@@ -28,7 +28,7 @@ namespace CALRELIO.Assist
         /// <param name="msg"></param>
         public static void ShowAndUp(Page page, string msg)
         {
-            page.ClientScript.RegisterClientScriptBlock(page.GetType(), "myscript", "<script>ShowSuccessTip('" + msg.ToString() + "');</script><script language=javascript>history.go(-1);</script>");
+            page.ClientScript.RegisterClientScriptBlock(page.GetType(), "myscript", "<script>ShowSuccessTip('" + HttpUtility.JavaScriptStringEncode(msg) + "');</script><script language=javascript>history.go(-1);</script>");
 
         }
 
@@ -40,7 +40,7 @@ namespace CALRELIO.Assist
         /// <param name="Message">需要提示出的消息</param>
         public static void ShowSuccess(Page page, string msg)
         {
-            page.ClientScript.RegisterClientScriptBlock(page.GetType(), "myscript", "<script>ShowSuccessTip('" + msg.ToString() + "');</script>");
+            page.ClientScript.RegisterClientScriptBlock(page.GetType(), "myscript", "<script>ShowSuccessTip('" + HttpUtility.JavaScriptStringEncode(msg) + "');</script>");
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace CALRELIO.Assist
         /// <param name="msg"></param>
         public static void ShowFail(Page page, string msg)
         {
-            page.ClientScript.RegisterClientScriptBlock(page.GetType(), "myscript", "<script>ShowFailTip('" + msg.ToString() + "');</script>");
+            page.ClientScript.RegisterClientScriptBlock(page.GetType(), "myscript", "<script>ShowFailTip('" + HttpUtility.JavaScriptStringEncode(msg) + "');</script>");
 
         }
 
@@ -63,7 +63,7 @@ namespace CALRELIO.Assist
         public static void ShowLoading(Page page, string msg)
         {
 
-            page.ClientScript.RegisterClientScriptBlock(page.GetType(), "myscript", "<script>ShowLoadingTip('" + msg.ToString() + "');</script>");
+            page.ClientScript.RegisterClientScriptBlock(page.GetType(), "myscript", "<script>ShowLoadingTip('" + HttpUtility.JavaScriptStringEncode(msg) + "');</script>");
         }
 
 
@@ -80,7 +80,7 @@ namespace CALRELIO.Assist
         public static void ShowConfirm(WebControl Control, string msg)
         {
 
-            Control.Attributes.Add("onclick", "return confirm('" + msg  + "');");
+            Control.Attributes.Add("onclick", "return confirm('" + HttpUtility.JavaScriptStringEncode(msg) + "');");
 
 
         }
@@ -95,7 +95,7 @@ namespace CALRELIO.Assist
         /// <param name="url"></param>
         public static void ShowAndRedirect(Page page, string msg, string url)
         {
-            page.ClientScript.RegisterStartupScript(page.GetType(), "message", "<script language='javascript'  >ShowSuccessTip('" + msg + "'); setTimeout('a()',3000); function a() { window.location=\"" + url + "\"}</script>");
+            page.ClientScript.RegisterStartupScript(page.GetType(), "message", "<script language='javascript'  >ShowSuccessTip('" + HttpUtility.JavaScriptStringEncode(msg) + "'); setTimeout('a()',3000); function a() { window.location=\"" + HttpUtility.JavaScriptStringEncode(url) + "\"}</script>");
         }
 
 
@@ -109,8 +109,8 @@ namespace CALRELIO.Assist
         {
             StringBuilder strScript = new StringBuilder();
             strScript.Append("<script language='javascript' defer>");
-            strScript.AppendFormat("alert('{0}');", msg);
-            strScript.AppendFormat("top.location.href='{0}';", url);
+            strScript.AppendFormat("alert('{0}');", HttpUtility.JavaScriptStringEncode(msg));
+            strScript.AppendFormat("top.location.href='{0}';", HttpUtility.JavaScriptStringEncode(url));
             strScript.Append("</script>");
             page.ClientScript.RegisterStartupScript(page.GetType(), "message", strScript.ToString());
         }
@@ -124,7 +124,7 @@ namespace CALRELIO.Assist
         {
             StringBuilder strScript = new StringBuilder();
             strScript.Append("<script language='javascript' defer>");
-            strScript.AppendFormat("alert('{0}');", msg);
+            strScript.AppendFormat("alert('{0}');", HttpUtility.JavaScriptStringEncode(msg));
             strScript.Append("</script>");
             page.ClientScript.RegisterStartupScript(page.GetType(), "message", strScript.ToString());
         }

@@ -21,7 +21,7 @@ namespace CALRELIO.Assist
         public string UpLoadImage(FileUpload upImage, int Type)
         {
             string pictype = upImage.FileName;
-            if (pictype.Substring((pictype.Length - 3), 3) == "gif")
+            if (pictype.EndsWith("gif"))
             {
                 return (System.Configuration.ConfigurationManager.AppSettings["UpLoadShow"] + UpLoadImage1(upImage));
             }
@@ -82,6 +82,8 @@ namespace CALRELIO.Assist
                 bm.Save(filePath + ".jpeg", System.Drawing.Imaging.ImageFormat.Jpeg);
                 g.Dispose();
             }
+            bm.Dispose();
+            srcImage.Dispose();
 
             return (picname + ".jpeg");
         }
@@ -104,7 +106,7 @@ namespace CALRELIO.Assist
                 string fileName = upFile.FileName;
                 String extension = System.IO.Path.GetExtension(fileName).ToLower();
                 //检查文件扩展名称是否合法
-                if ((extension != ".jpg") && (extension != ".jpge") && (extension != ".gif") && (extension != ".bmp") && (extension != ".png"))
+                if ((extension != ".jpg") && (extension != ".jpeg") && (extension != ".gif") && (extension != ".bmp") && (extension != ".png"))
                     return "";
 
                 byte[] context = new byte[length];
@@ -163,7 +165,7 @@ namespace CALRELIO.Assist
             string picHou = filePath.Substring(filePath.LastIndexOf("."), filePath.Length - filePath.LastIndexOf("."));
             if (String.Compare(picHou, ".gif", true) == 0)
             {
-                return "";
+                return filePath;
             }
             string pic;                                                 //图片地址
             pic = basePath + filePath;                                 //图片地址
@@ -209,6 +211,7 @@ namespace CALRELIO.Assist
                 System.Drawing.Imaging.ImageFormat imageType = System.Drawing.Imaging.ImageFormat.Gif; switch (fi.Extension.ToLower())
                 {
                     case ".jpg": imageType = System.Drawing.Imaging.ImageFormat.Jpeg; break;
+                    case ".jpeg": imageType = System.Drawing.Imaging.ImageFormat.Jpeg; break;
                     case ".gif": imageType = System.Drawing.Imaging.ImageFormat.Gif; break;
                     case ".png": imageType = System.Drawing.Imaging.ImageFormat.Png; break;
                     case ".bmp": imageType = System.Drawing.Imaging.ImageFormat.Bmp; break;
@@ -240,9 +243,9 @@ namespace CALRELIO.Assist
             {
                 try
                 {
-                    copyImage.Dispose();
-                    image.Dispose();
-                    g.Dispose();
+                    if (copyImage != null) copyImage.Dispose();
+                    if (image != null) image.Dispose();
+                    if (g != null) g.Dispose();
                 }
                 catch { }
             }
@@ -279,8 +282,11 @@ namespace CALRELIO.Assist
             System.Drawing.Brush brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);/*实例化水印字体画刷*/
 
             /*下面一行语句目的是清除图片背景色，用一样大小的透明色画刷画一个矩形*/
-            g.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.Transparent), X, Y, width, height);
+            using (System.Drawing.Brush clear = new System.Drawing.SolidBrush(System.Drawing.Color.Transparent))
+                g.FillRectangle(clear, X, Y, width, height);
             g.DrawString(water, font, brush, rect);
+            font.Dispose();
+            brush.Dispose();
             #endregion
 
             #region  ==========图片生成部分==============
@@ -303,6 +309,7 @@ namespace CALRELIO.Assist
             if (System.IO.File.Exists(Filepath))
             {
                 System.IO.File.Delete(Filepath);
+                return true;
             }
             return false;
         }
@@ -332,7 +339,7 @@ namespace CALRELIO.Assist
                     return names;
                 String extension = System.IO.Path.GetExtension(upFile.FileName).ToLower();
                 //检查文件扩展名称是否合法
-                if ((extension != ".jpg") && (extension != ".jpge") && (extension != ".gif") && (extension != ".bmp") && (extension != ".png"))
+                if ((extension != ".jpg") && (extension != ".jpeg") && (extension != ".gif") && (extension != ".bmp") && (extension != ".png"))
                     return names;
                 byte[] context = new byte[length];
                 upFile.InputStream.Read(context, 0, length);

@@ -168,7 +168,7 @@ namespace CALRELIO.Assist
                 else
                 {
                     CALRELIO.BLL.Menu menumodelhelper = new CALRELIO.BLL.Menu();
-                    CALRELIO.Model.Menu menumodel = menumodelhelper.GetModel(artmodel.menuid.Value);         //在数据库中根据文章的menuid获得栏目模型对象  
+                    CALRELIO.Model.Menu menumodel = menumodelhelper.GetModel(artmodel.menuid ?? 0);         //在数据库中根据文章的menuid获得栏目模型对象  
                     if (menumodel == null)
                     {
                         return false;
@@ -307,7 +307,7 @@ namespace CALRELIO.Assist
                 if (ahtml != "")
                 {
                     name = CurrentPage == 0 ? "" : "__" + CurrentPage;  //生成的文件起名，如果是首页，则没有后缀
-                    ahtml = Replace(ahtml, MenuId, CurrentPage, CountPage);   //在获得的HTML中匹配Lbl替换为指定数据
+                    ahtml = Replace(ahtml, MenuId, CurrentPage + 1, CountPage);   //在获得的HTML中匹配Lbl替换为指定数据
                     if (GetTemplateWriter(ahtml, MenuId + name, ""))          //HTML生成并返回路径
                     {
                         return true;
@@ -438,6 +438,10 @@ namespace CALRELIO.Assist
             catch
             {
                 return "";
+            }
+            finally
+            {
+                if (objStreamReader != null) objStreamReader.Close();
             }
         }
         /// <summary>

@@ -46,7 +46,9 @@ namespace CALRELIO.Assist
 
                 foreach (string str in subParam.Split('&'))
                 {
-                    paramArr.Add(str.Substring(0, str.IndexOf('=')), str.Substring((str.IndexOf('=') + 1), (str.Length - str.IndexOf('=') - 1)));
+                    if (str.IndexOf('=') == -1)
+                        continue;
+                    paramArr[str.Substring(0, str.IndexOf('='))] = str.Substring((str.IndexOf('=') + 1), (str.Length - str.IndexOf('=') - 1));
                 }
                 return paramArr;
             } 

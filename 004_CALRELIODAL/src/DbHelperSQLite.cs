@@ -68,12 +68,18 @@ namespace CALRELIO.DAL
         }
 
         /// <summary>
-        /// 按字段列表（逗号分隔）插入一条数据，值取自 model 的同名属性
+        /// 按字段列表（逗号分隔）插入一条数据，值取自 model 的同名属性；新行的 id 写回 model 的 id 属性
         /// </summary>
         public static bool Insert(string TableName, string Fields, object model)
         {
             string values = "@" + Fields.Replace(",", ",@");
-            return ExecuteSql("insert into " + TableName + "(" + Fields + ") values(" + values + ")", Parameters(model, Fields)) > 0;
+            object id = GetSingle("insert into " + TableName + "(" + Fields + ") values(" + values + "); select last_insert_rowid()", Parameters(model, Fields));
+            PropertyInfo key = model.GetType().GetProperty("id", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+            if (id != null && key != null)
+            {
+                key.SetValue(model, Convert.ChangeType(id, Nullable.GetUnderlyingType(key.PropertyType) ?? key.PropertyType), null);
+            }
+            return id != null;
         }
 
         /// <summary>

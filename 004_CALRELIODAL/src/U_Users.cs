@@ -61,6 +61,14 @@ namespace CALRELIO.DAL
         }
 
         /// <summary>
+        /// 按用户名得到一个对象实体
+        /// </summary>
+        public Model.U_Users GetModel(string name)
+        {
+            return DbHelperSQLite.GetModel<Model.U_Users>("select * from users where Names=@Names", new SqliteParameter("@Names", name));
+        }
+
+        /// <summary>
         /// 更新一条数据
         /// </summary>
         public bool Update(Model.U_Users model)

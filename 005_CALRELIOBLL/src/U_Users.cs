@@ -60,6 +60,14 @@ namespace CALRELIO.BLL
         }
 
         /// <summary>
+        /// 按用户名得到一个对象实体
+        /// </summary>
+        public Model.U_Users GetModel(string name)
+        {
+            return dal.GetModel(name);
+        }
+
+        /// <summary>
         /// 更新一条数据
         /// </summary>
         public bool Update(Model.U_Users model)

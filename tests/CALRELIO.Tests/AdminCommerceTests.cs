@@ -107,6 +107,8 @@ namespace CALRELIO.Tests
             Assert.Contains(">25<", form);
             Assert.Contains("充值成功", b.PostBack("/admin/userpay/modify.aspx?id=" + pay, form, F("BtnSave", "确认充值")));
             Assert.Equal("35", site.Scalar("select money from U_fund where userid=" + id));
+            Assert.Contains("已处理", b.PostBack("/admin/userpay/modify.aspx?id=" + pay, form, F("BtnSave", "确认充值")));
+            Assert.Equal("35", site.Scalar("select money from U_fund where userid=" + id));
             Assert.Contains("|成功|", Row(b.Get("/admin/userpay/list.aspx"), "ACM-PAY"));
         }
 
@@ -123,7 +125,17 @@ namespace CALRELIO.Tests
             b.PostBack("/admin/userwithdraw/modify.aspx?id=" + wd, form, F("Txtshouxu", "3", "txtmsg", "paid", "BtnSave", "确认提现"));
             Assert.Equal("3|37|1|paid", site.Scalar("select poundage, moneyTrue, states, msg from U_Withdrawal where id=" + wd));
             Assert.Equal("60", site.Scalar("select money from U_fund where userid=" + id));
+            Assert.Contains("已处理", b.PostBack("/admin/userwithdraw/modify.aspx?id=" + wd, form, F("Txtshouxu", "3", "txtmsg", "paid", "BtnSave", "确认提现")));
+            Assert.Equal("60", site.Scalar("select money from U_fund where userid=" + id));
             Assert.Contains("|40|3|成功|37|", Row(b.Get("/admin/userwithdraw/list.aspx"), "6222-acm"));
+            // The fee may be left empty or have decimals.
+            foreach (string fee in new[] { "", "0.5" })
+            {
+                site.Sql("insert into U_Withdrawal(UserCardId, money, states, userid) values('acm-fee', 10, 0, " + id + ")");
+                string other = site.Scalar("select max(id) from U_Withdrawal");
+                b.PostBack("/admin/userwithdraw/modify.aspx?id=" + other, b.Get("/admin/userwithdraw/modify.aspx?id=" + other), F("Txtshouxu", fee, "BtnSave", "确认提现"));
+                Assert.Equal("1|" + (10 - (fee == "" ? 0 : 0.5)), site.Scalar("select states, moneyTrue from U_Withdrawal where id=" + other));
+            }
         }
 
         [Fact]
@@ -170,6 +182,7 @@ namespace CALRELIO.Tests
             Assert.Contains("value=\"139\"", show);
             Assert.Contains("value=\"P-C-X-Street 8\"", show);
             Assert.Contains("acm tea,2个。   </textarea>", show);
+            Assert.Contains("acm lost</textarea>", b.Get("/admin/productorder1/show.aspx?id=" + site.Scalar("select id from K2_Order_List where Product_List='acm lost'")));
 
             Assert.Null(Row(b.PostBack("/admin/productorder/list.aspx", list, F(Box(list, "acm buyer"), "on", "btnDelete", "删除选中")), "acm buyer"));
         }
@@ -180,7 +193,7 @@ namespace CALRELIO.Tests
             Assert.Contains("留言成功", new Browser(site).Post("/Service/AddMsg.ashx", F("name", "Visitor", "phone", "123", "qq", "9", "content", "acm question")));
             string id = site.Scalar("select max(id) from U_Msg");
             Browser b = Admin();
-            Assert.Contains("|网页咨询|名称：Visitor电话：123QQ:9内容：acm question|", Row(b.Get("/admin/messageboard1/list.aspx"), id));
+            Assert.Contains("|网页咨询|名称：Visitor邮箱：电话：123QQ:9内容：acm question|", Row(b.Get("/admin/messageboard1/list.aspx"), id));
             string show = b.Get("/admin/messageboard1/show.aspx?id=" + id);
             Assert.Contains("name=\"TxtTitle\" id=\"TxtTitle\"", Regex.Match(show, "value=\"网页咨询\"[^>]*>").Value);
             Assert.Contains("acm question</textarea>", show);
@@ -188,7 +201,8 @@ namespace CALRELIO.Tests
             string form = b.Get("/admin/messageboard1/modify.aspx?id=" + id);
             Assert.Contains("回复成功", b.PostBack("/admin/messageboard1/modify.aspx?id=" + id, form, F("txtHuiFu", "acm answer", "BtnSave", "回复")));
             Assert.Equal("1", site.Scalar("select State from U_Msg where id=" + id));
-            Assert.Equal("acm answer", site.Scalar("select msg from U_Msg_Reply where MsgId=" + id));
+            // The reply belongs to the message's account (1 for the site's own form).
+            Assert.Equal("acm answer|1", site.Scalar("select msg, UserId from U_Msg_Reply where MsgId=" + id));
             string list = b.Get("/admin/messageboard1/list.aspx");
             Assert.Contains("|已回复|", Row(list, id));
 

@@ -191,10 +191,14 @@ namespace CALRELIO.Tests
                 }
                 Assert.Contains("Static teapot", b.Get("/" + arthtml + ".html"));
                 Assert.Contains("/html/" + menu + ".html", b.Get("/index.html"));
+                Assert.Contains("第1页/共1页", b.Get("/" + html + ".html"));
+                // An article with no menu is reported by name, quote and all, instead of stopping the batch.
+                site.Sql("insert into Articles(title, types, addtime) values('Tom''s kettle', 1, '2024-01-02 03:04:05')");
+                Assert.Contains("文章：Tom\\u0027s kettle生成失败", b.PostBack("/Admin/Static/Static.aspx", page, new Form { { "BtnArtAll", "x" } }));
             }
             finally
             {
-                site.Sql("update WebConfig set value='0' where id=3; delete from Articles where id=" + art + "; delete from menu where id=" + menu);
+                site.Sql("update WebConfig set value='0' where id=3; delete from Articles where id=" + art + " or title='Tom''s kettle'; delete from menu where id=" + menu);
             }
         }
 
@@ -204,7 +208,7 @@ namespace CALRELIO.Tests
             Browser b = Admin();
             Form add = new Form { { "DDLFatherID", "1" }, { "TxtMenuName", "" }, { "DDLMenuType", "1" }, { "TxtOrders", "5" }, { "BtnSave", "保存" } };
             string count = site.Scalar("select count(*) from menu");
-            Submit(b, "/Admin/Menu/Add.aspx", add);
+            Assert.Contains("ShowFailTip('菜单名称不能为空！')", Submit(b, "/Admin/Menu/Add.aspx", add));
             Assert.Equal(count, site.Scalar("select count(*) from menu"));
             add["TxtMenuName"] = "Menu kettles";
             Assert.Contains("保存成功", Submit(b, "/Admin/Menu/Add.aspx", add));

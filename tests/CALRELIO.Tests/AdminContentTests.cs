@@ -84,6 +84,10 @@ namespace CALRELIO.Tests
             string found = b.PostBack("/admin/articles/list.aspx", page, new Dictionary<string, string> { { "DDLSearch", a }, { "BtnSearchID", "按栏目筛选" } });
             Assert.Contains("In menu A", found);
             Assert.DoesNotContain("In menu C", found);
+            // ?type=2 lists picture articles only and offers the picture menus.
+            string pictures = b.Get("/admin/articles/list.aspx?type=2");
+            Assert.True(pictures.Contains("In menu C") && !pictures.Contains("In menu A"));
+            Assert.Contains("<option value=\"" + c + "\">FilterC</option>", pictures);
         }
 
         [Fact]
@@ -146,6 +150,8 @@ namespace CALRELIO.Tests
             Browser b = Admin();
             string page = b.Get("/admin/links/add.aspx");
             b.PostBackFile("/admin/links/add.aspx", page, new Dictionary<string, string> { { "TxtLinkName", "Plain pic" }, { "TxtLinkUrl", "http://a/" }, { "BtnSave", "保存" } }, "FUpic", "a.png", Png);
+            b.PostBackFile("/admin/links/add.aspx", page, new Dictionary<string, string> { { "TxtLinkName", "Jpeg pic" }, { "TxtLinkUrl", "http://a/" }, { "BtnSave", "保存" } }, "FUpic", "a.jpeg", Png);
+            Assert.Matches("^/upload/[^/]+\\.jpeg$", site.Scalar("select pic from Links where name='Jpeg pic'"));
             site.Sql("update WebConfig set key='1', value='WM' where id=1; update WebConfig set value='1' where id=2");
             try
             {
@@ -208,6 +214,17 @@ namespace CALRELIO.Tests
                 { "txtname", "Picture ad" }, { "TxtUrl", "http://ad/" }, { "BtnSave", "保存" } }, "FUSlide", "s.png", Png);
             Assert.Contains("List.aspx?type=2", saved);
             Assert.Matches("^/upload/[^/]+\\.png\\|http://ad/\\|1$", site.Scalar("select pic, url, states from SlidePicUrl where name='Picture ad' and types=2"));
+            // No picture, or one that cannot be watermarked: refused, nothing saved.
+            Assert.Contains("没有选择图片", b.PostBackFile("/admin/slide/add.aspx?type=2", page, new Dictionary<string, string> {
+                { "txtname", "Pictureless ad" }, { "TxtPicUrl", "/upload/typed.png" }, { "BtnSave", "保存" } }, "FUSlide", "", new byte[0]));
+            site.Sql("update WebConfig set key='1', value='WM' where id=1; update WebConfig set value='1' where id=2");
+            try
+            {
+                Assert.Contains("图片传输失败", b.PostBackFile("/admin/slide/add.aspx?type=2", page, new Dictionary<string, string> {
+                    { "txtname", "Broken ad" }, { "BtnSave", "保存" } }, "FUSlide", "s.png", new byte[] { 1, 2, 3 }));
+            }
+            finally { site.Sql("update WebConfig set value='0' where id=2"); }
+            Assert.Equal("0", site.Scalar("select count(*) from SlidePicUrl where name in ('Pictureless ad', 'Broken ad')"));
         }
 
         [Fact]
@@ -221,6 +238,15 @@ namespace CALRELIO.Tests
             Assert.Contains("保存成功", b.PostBackFile("/admin/slide/modify.aspx?id=" + id, page, new Dictionary<string, string> {
                 { "txtname", "New slide" }, { "TxtUrl", "http://new/" }, { "TxtOrders", "3" }, { "BtnSave", "保存" } }, "FUSlide", "", new byte[0]));
             Assert.Equal("New slide|http://new/|3|/upload/old.png|1", site.Scalar("select name, url, orders, pic, types from SlidePicUrl where id=" + id));
+            // A picture that cannot be watermarked leaves the slide as it was.
+            site.Sql("update WebConfig set key='1', value='WM' where id=1; update WebConfig set value='1' where id=2");
+            try
+            {
+                Assert.Contains("上传失败", b.PostBackFile("/admin/slide/modify.aspx?id=" + id, page, new Dictionary<string, string> {
+                    { "txtname", "Broken slide" }, { "BtnSave", "保存" } }, "FUSlide", "s.png", new byte[] { 1, 2, 3 }));
+            }
+            finally { site.Sql("update WebConfig set value='0' where id=2"); }
+            Assert.Equal("New slide", site.Scalar("select name from SlidePicUrl where id=" + id));
         }
 
         [Fact]

@@ -96,6 +96,10 @@ namespace CALRELIO.Tests
 
             Assert.Contains("参数错误，请修改。", b.Get("/List.aspx?q="));
             Assert.Contains("第1页/共2页", b.Get("/List.aspx?q=" + menu + ".html&p=x.html"));
+            // A menu whose own list template is missing renders nothing, not the footer alone.
+            string lost = Menu("LostTemplateMenu", "1", 1);
+            site.Sql("update menu set templatelist='nosuch.html' where id=" + lost);
+            Assert.DoesNotContain("建站系统", b.Get("/List.aspx?q=" + lost + ".html"));
         }
 
         [Fact]
@@ -142,8 +146,11 @@ namespace CALRELIO.Tests
             foreach (string count in new[] { "0", "-1" })
                 Assert.Contains("alert('您没有选择任何产品，请重新选择。');top.location.href='/html/13.html';", b.Get("/Shop.aspx?" + product + "=" + count));
 
+            // A trailing '&' or a repeated product leaves the query readable.
+            Assert.Contains("BtnAddressOK", b.Get("/Shop.aspx?" + product + "=1&" + product + "=2&"));
             string path = "/Shop.aspx?" + product + "=2";
             string page = b.Get(path);
+            Assert.Contains("alert('请先保存地址。');", b.PostBack(path, page, new Dictionary<string, string> { { "Btnok", "确认购买" } }));
             string addresses = site.Scalar("select count(*) from Address;");
             string refused = b.PostBack(path, page, new Dictionary<string, string> { { "TxtName", "" }, { "txtphone", "1" }, { "txtaddress", "a" }, { "BtnAddressOK", "保存地址" } });
             Assert.Contains("alert('姓名不可以为空');", refused);
@@ -158,6 +165,8 @@ namespace CALRELIO.Tests
             Assert.Contains("<span id=\"LblPrice\">60.00元</span>", shown);
             Assert.Equal("LiLei|13800000000|女", site.Scalar("select name || '|' || phone || '|' || Sex from Address order by id desc limit 1;"));
 
+            // Another customer saves an address before this one confirms: the order keeps its own.
+            new Browser(site).PostBack(path, page, new Dictionary<string, string> { { "TxtName", "HanMei" }, { "txtphone", "2" }, { "txtaddress", "b" }, { "BtnAddressOK", "保存地址" } });
             string payPage = b.PostBack(path, shown, new Dictionary<string, string> { { "Btnok", "确认购买" } });
             Match pay = Regex.Match(b.Url, "^/html/14_39\\.html(\\?number=(\\w+)&price=60&name=LiLei)$");
             Assert.True(pay.Success, b.Url);
@@ -166,7 +175,7 @@ namespace CALRELIO.Tests
             Assert.Contains("document.getElementById(\"pay\").href += location.search;", payPage);
             Assert.Contains("name='out_trade_no' value='" + pay.Groups[2].Value + "'", b.Get("/alipay/alipay.aspx" + pay.Groups[1].Value));
             Assert.Equal("60|1|0", site.Scalar("select amount || '|' || state || '|' || usreid from U_Pay where number = '" + pay.Groups[2].Value + "';"));
-            Assert.Equal("60|ShopKettle,2个。   |0", site.Scalar("select price || '|' || Product_List || '|' || paystate from K2_Order_List order by id desc limit 1;"));
+            Assert.Equal("60|ShopKettle,2个。   |0|LiLei", site.Scalar("select price || '|' || Product_List || '|' || paystate || '|' || a.name from K2_Order_List o join Address a on a.id = o.address order by o.id desc limit 1;"));
         }
 
         [Fact]

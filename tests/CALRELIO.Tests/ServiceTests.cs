@@ -35,6 +35,9 @@ namespace CALRELIO.Tests
             string reply = new Browser(site).Post("/Service/AddMsg.ashx", new Dictionary<string, string> { { "name", "Li Lei" }, { "phone", "555-0101" }, { "qq", "1234" }, { "content", "Do you ship abroad?" } });
             Assert.Equal("留言成功，我们将尽快联系您。", reply);
             Assert.Equal("网页咨询|0|1", site.Scalar("select msgtitle || '|' || State || '|' || types from U_Msg where msg like '%555-0101%Do you ship abroad?%'"));
+            // The board's e-mail and title fields are kept too.
+            new Browser(site).Post("/Service/AddMsg.ashx", new Dictionary<string, string> { { "name", "Han" }, { "email", "han@example.com" }, { "title", "Shipping" }, { "content", "To Oslo?" } });
+            Assert.Equal("Shipping", site.Scalar("select msgtitle from U_Msg where msg like '%han@example.com%To Oslo?%'"));
         }
 
         [Fact]
@@ -72,10 +75,11 @@ namespace CALRELIO.Tests
         }
 
         [Fact]
-        public void JiamiPrintsTheEncryptedConnectionString()
+        public void JiamiPrintsTheEncryptedConnectionStringToTheAdminOnly()
         {
-            string page = new Browser(site).Get("/jiami.aspx");
-            Assert.Equal("Data Source=|DataDirectory|\\K2_Address;Pooling=true;Version=3;Password=YOUR_DB_PASSWORD", CALRELIO.Assist.DESEncrypt.Decrypt(page.Substring(0, page.IndexOf('<') < 0 ? page.Length : page.IndexOf('<')).Trim()));
+            Assert.Equal("", new Browser(site).Get("/jiami.aspx").Trim());
+            string page = new Browser(site).SignIn("1", "admin", "admin").Get("/jiami.aspx");
+            Assert.Equal("Data Source=|DataDirectory|/CALRELIO.db;Version=3;", CALRELIO.Assist.DESEncrypt.Decrypt(page.Substring(0, page.IndexOf('<') < 0 ? page.Length : page.IndexOf('<')).Trim()));
         }
     }
 
@@ -122,11 +126,16 @@ namespace CALRELIO.Tests
             string code = Regex.Match(mail, "<b>(.*?)</b>").Groups[1].Value;
             Assert.Equal(CALRELIO.Assist.DESEncrypt.Encrypt(name).Substring(0, 7), code);
 
+            // Another member registers first; the code only validates the address this one gave.
+            Assert.Equal("1", b.Post("/Service/UserReg.ashx", new Dictionary<string, string> { { "name", name + "b" }, { "pass", "x" }, { "email", "" } }));
             string page = "/Users/MailValidation.aspx?name=" + name + "&email=" + email;
             string html = b.Get(page);
             Assert.Contains("ShowFailTip('验证码错误，请查收邮件。')", b.PostBack(page, html, new Dictionary<string, string> { { "txtcode", "WRONG00" }, { "btnok", "验证" } }));
+            string other = "/Users/MailValidation.aspx?name=" + name + "&email=other@example.com";
+            Assert.DoesNotContain("验证成功", b.PostBack(other, b.Get(other), new Dictionary<string, string> { { "txtcode", code }, { "btnok", "验证" } }));
             Assert.Contains("验证成功", b.PostBack(page, html, new Dictionary<string, string> { { "txtcode", code }, { "btnok", "验证" } }));
-            Assert.Equal("1", site.Scalar("select count(*) from U_Emali_Validation where Email='" + email + "'"));
+            Assert.Equal("0", site.Scalar("select count(*) from U_Emali_Validation where Email='other@example.com'"));
+            Assert.Equal(id, site.Scalar("select UserId from U_Emali_Validation where Email='" + email + "'"));
 
             Assert.Equal("2", b.Post("/Service/userlogin.ashx", new Dictionary<string, string> { { "name", name }, { "pass", "wrong" } }));
             Assert.Equal("0", b.Post("/Service/userlogin.ashx", new Dictionary<string, string> { { "name", name }, { "pass", "" } }));

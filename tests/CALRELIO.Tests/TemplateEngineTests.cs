@@ -30,6 +30,9 @@ namespace CALRELIO.Tests
                 "|{atulu $artlist$ id=9101 $ loop=[names] $ /}", "", 0, 1);
             Assert.Equal("<ul><li><a href=\"alone.aspx?q=9101.html\">Alpha</a></li>" +
                 "<li><a href=\"alone.aspx?q=9102.html\">Bravo</a></li></ul>|[Charlie][Bravo][Alpha]", html);
+            // The recommended list without a limit takes the list length (ArtList) too.
+            TestDatabase.Sql("update Articles set tui=1 where id=9103");
+            Assert.Contains("[Charlie]", Render("{atulu $hotart$ types=hot $ rep=[names] $ /}", "", 0, 1));
         }
 
         [Fact]

@@ -28,8 +28,10 @@ namespace CALRELIO.Web.Admin
             {
                 CALRELIO.Model.Admin model = bll.GetModel(1);
                 model.password = TxtPW1.Text.Trim();
-                bll.Update(model);
-                MessageBox.ShowAndRedirects(this, "密码修改成功","Login.aspx");
+                if (bll.Update(model))
+                    MessageBox.ShowAndRedirects(this, "密码修改成功","Login.aspx");
+                else
+                    MessageBox.ShowFail(this, "密码修改失败");
             }
         }
     }

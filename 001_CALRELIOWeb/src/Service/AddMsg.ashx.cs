@@ -50,8 +50,8 @@ namespace CALRELIO.Web.Service
                 }
                 CALRELIO.BLL.U_Msg bll = new CALRELIO.BLL.U_Msg();
                 CALRELIO.Model.U_Msg model = new CALRELIO.Model.U_Msg();
-                model.msg = "名称：" + Name + "电话：" + Phone + "QQ:" + QQ + "内容：" + Content;
-                model.msgtitle = "网页咨询";
+                model.msg = "名称：" + Name + "邮箱：" + Email + "电话：" + Phone + "QQ:" + QQ + "内容：" + Content;
+                model.msgtitle = Title != "" ? Title : "网页咨询";
                 model.types = 1;
                 model.UserId = 1;
                 model.State = 0;

@@ -50,6 +50,10 @@ namespace CALRELIO.Web.Service
                 {
                     context.Response.Write("添加成功");
                 }
+                else
+                {
+                    context.Response.Write("添加失败");
+                }
             }
             else
             {

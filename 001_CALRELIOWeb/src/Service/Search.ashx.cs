@@ -27,7 +27,7 @@ namespace CALRELIO.Web.Service
                     string Html = "";
                     //建立一个泛显类型的List集合，用于存放搜索类集合。
                     List<CALRELIO.Model.Articles> ModelList;
-                    ModelList = bll.GetModelList("title like '%" + context.Request.QueryString["q"].ToString().Replace("'", "''") + "%'  and types!=4");
+                    ModelList = bll.GetModelList("title like '%" + KeyWord.Replace("'", "''") + "%'  and types!=4");
 
                     if (ModelList.Count < 1)
                     {

@@ -46,7 +46,7 @@ namespace CALRELIO.Web.Service {
 
             ///注册
             CALRELIO.BLL.U_Users bllUser = new CALRELIO.BLL.U_Users();
-            if (bllUser.Exists(name))
+            if (bllUser.Exists(name.Trim()))
             {
                 context.Response.Write("2");
                 return;
@@ -68,7 +68,7 @@ namespace CALRELIO.Web.Service {
                     CALRELIO.Model.U_fund model = new CALRELIO.Model.U_fund();
                     model.addtime = Assistant.GetSystemTime();
                     model.money = 0;
-                    model.userid = bllUser.GetMaxId();
+                    model.userid = modelUser.Id;
                     bll.Add(model);
 
                     if (email!="")

@@ -19,14 +19,15 @@ namespace CALRELIO.Web.Users
                 Request.QueryString["name"].ToString() != "")
             {
             string accountnumber = Request.QueryString["name"].ToString();
-            if (txtcode.Text.Trim() == DESEncrypt.Encrypt(accountnumber).Substring(0,7))
+            CALRELIO.BLL.U_Users userbll = new U_Users();
+            CALRELIO.Model.U_Users user = userbll.GetModel(accountnumber);
+            if (user != null && user.Email == Request.QueryString["email"] && txtcode.Text.Trim() == DESEncrypt.Encrypt(accountnumber).Substring(0,7))
             {
                 CALRELIO.BLL.U_Emali_Validation bll = new U_Emali_Validation();
                 CALRELIO.Model.U_Emali_Validation model = new CALRELIO.Model.U_Emali_Validation();
-                CALRELIO.BLL.U_Users userbll = new U_Users();
                 model.addtime = Assistant.GetSystemTime();
                 model.Email = Request.QueryString["email"].ToString();
-                model.UserId = userbll.GetMaxId();
+                model.UserId = user.Id;
                 if (bll.Add(model))
                 {
                     MessageBox.ShowAndRedirects(this, "验证成功，欢迎您成为示例网一员，请登录。", "login.aspx");

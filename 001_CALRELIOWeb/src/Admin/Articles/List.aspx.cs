@@ -32,18 +32,18 @@ namespace CALRELIO.Web.Admin.Articles
                 gridView.DataSource = bll.GetList("types=" + type + " and types in (1,2) order by id desc");
                 gridView.DataBind();
 
-                DDLSearch.DataSource = menuBll.GetList("  types= " + type + " and types in (1,2)   and types=1 and types=2 order by orders asc");
+                DDLSearch.DataSource = menuBll.GetList("  types= " + type + " and types in (1,2)   order by orders asc");
 
             }
             else
             {
                 DDLSearch.DataSource = menuBll.GetList("   id!=1 and id!=2 and types in (1,2)  order by orders asc");
+                gridView.DataSource = bll.GetList("1=1 and types in (1,2)  order by id desc");
+                gridView.DataBind();
             }
             DDLSearch.DataTextField = "Name";
             DDLSearch.DataValueField = "Id";
             DDLSearch.DataBind();
-            gridView.DataSource = bll.GetList("1=1 and types in (1,2)  order by id desc");
-            gridView.DataBind();
             DataCtrl();
         }
         protected void DataCtrl()

@@ -23,12 +23,12 @@ public partial class Add :CALRELIO.Assist.Admin_Login_States_Ctrl
        string temp = "";
        if (TxtLinkName.Text.Trim().Length == 0)
        {
-           // The message ends with a literal backslash followed by n, not a newline character.
-           temp += "链接不能为空！\\n";
+           // Each problem ends with a newline, so the tip shows them on separate lines.
+           temp += "链接不能为空！\n";
        }
        if (TxtLinkUrl.Text.Trim().Length == 0)
        {
-           temp += "链接地址不能为空！\\n";
+           temp += "链接地址不能为空！\n";
        }
        if (temp != "")
        {

@@ -45,7 +45,7 @@ namespace CALRELIO.Web.Admin.Links
             model.name=TxtLinkName.Text;
             model.url=TxtLinkUrl.Text;
             model.pic =ImgLinks.ImageUrl;
-            model.orders=int.Parse(TxtOrders.Text);
+            model.orders = CALRELIO.Assist.PageValidate.IsNumber(TxtOrders.Text) ? int.Parse(TxtOrders.Text) : 1;
             model.types=int.Parse(lbltypes.Text);
 
 
@@ -56,11 +56,12 @@ namespace CALRELIO.Web.Admin.Links
             }
             if (this.FUpic.PostedFile.FileName != "")
             {
-                Assist.FileHelper.DeleteFile(ImgLinks.ImageUrl);
                 if (this.FUpic.PostedFile.ContentLength > 1048576)
                 {
                     CALRELIO.Assist.MessageBox.ShowFail(this, "图片过大，请裁剪。");
+                    return;
                 }
+                Assist.FileHelper.DeleteFile(ImgLinks.ImageUrl);
 
                 CALRELIO.Assist.PicPro ps=new CALRELIO.Assist.PicPro();
                 model.pic = ps.UpLoadImage(this.FUpic, 1);

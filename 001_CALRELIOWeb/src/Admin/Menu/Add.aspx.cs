@@ -42,7 +42,7 @@ namespace CALRELIO.Web.Admin.Menu
         {
             if (TxtMenuName.Text.Trim().Length == 0)
             {
-                MessageBox.ShowSuccess(this,"菜单名称不能为空！");
+                MessageBox.ShowFail(this,"菜单名称不能为空！");
                 return;
             }
             string myord = TxtOrders.Text.Trim();

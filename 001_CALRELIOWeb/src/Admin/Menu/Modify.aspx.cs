@@ -27,6 +27,11 @@ namespace CALRELIO.Web.Admin.Menu
         private void dataBind(int Id)
         {
             CALRELIO.Model.Menu model = bll.GetModel(Id);
+            if (model == null)
+            {
+                MessageBox.ShowFail(this, "菜单不存在");
+                return;
+            }
 
             this.TxtDes.Text = model.descript;
             this.TxtKeywords.Text = model.keywords;
@@ -51,7 +56,7 @@ namespace CALRELIO.Web.Admin.Menu
         {
             if (TxtMenuName.Text.Trim().Length == 0)
             {
-                MessageBox.ShowSuccess(this, "菜单名称不能为空！");
+                MessageBox.ShowFail(this, "菜单名称不能为空！");
                 return;
             }
             string strorders = TxtOrders.Text.Trim();

@@ -52,9 +52,11 @@ namespace CALRELIO.Web.Admin.MessageBoard1
                 msgReply.addtime = Assistant.GetSystemTime();
                 msgReply.msg = txtHuiFu.Text.Trim();
                 msgReply.MsgId = model.id;
-                msgReply.UserId = int.Parse(lblid.Text) ;
-                BllReply.Add(msgReply);//保存归属这条消息的回复（账号）
-                MessageBox.ShowAndRedirect(this, "回复成功！", "list.aspx");
+                msgReply.UserId = model.UserId;
+                if (BllReply.Add(msgReply))//保存归属这条消息的回复（账号）
+                    MessageBox.ShowAndRedirect(this, "回复成功！", "list.aspx");
+                else
+                    MessageBox.ShowFail(this, "回复失败");
             }
             else
             {

@@ -53,8 +53,10 @@ namespace CALRELIO.Web.Admin.ProductList
 
 
             CALRELIO.BLL.ProductList bll = new CALRELIO.BLL.ProductList();
-            bll.Update(model);
-            MessageBox.ShowAndRedirect(this, "修改成功！", "list.aspx");
+            if (bll.Update(model))
+                MessageBox.ShowAndRedirect(this, "修改成功！", "list.aspx");
+            else
+                MessageBox.ShowFail(this, "修改失败");
         } 
     }
 }

@@ -36,10 +36,13 @@ public partial class Show :CALRELIO.Assist.Admin_Login_States_Ctrl
        // The order's address value is parsed as an address id, and int.Parse throws if it is not
        // numeric.
        CALRELIO.Model.Address mod = bl.GetModel(int.Parse(model.address.ToString()));
-       // The province, city, county and street parts are joined with no separator between them.
-       TxtAddress.Text = mod.sheng + mod.shi + mod.xian + mod.address;
-       TxtPhone.Text = mod.phone;
-       TxtName.Text = mod.name;
+       if (mod != null)
+       {
+           // The province, city, county and street parts are joined with no separator between them.
+           TxtAddress.Text = mod.sheng + mod.shi + mod.xian + mod.address;
+           TxtPhone.Text = mod.phone;
+           TxtName.Text = mod.name;
+       }
    }
 }
 }

@@ -37,6 +37,7 @@ public partial class Slide_Add :CALRELIO.Assist.Admin_Login_States_Ctrl
        if (string.IsNullOrEmpty(FUSlide.PostedFile.FileName))
        {
            MessageBox.ShowFail(this, "您似乎没有选择图片，请选择图片");
+           return;
        }
        else
        {
@@ -54,6 +55,7 @@ public partial class Slide_Add :CALRELIO.Assist.Admin_Login_States_Ctrl
            catch
            {
                MessageBox.ShowFail(this, "图片传输失败，请重试。");
+               return;
            }
        }
        CALRELIO.Model.SlidePicUrl model = new CALRELIO.Model.SlidePicUrl();

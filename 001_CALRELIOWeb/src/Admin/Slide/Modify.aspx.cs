@@ -52,15 +52,16 @@ namespace CALRELIO.Web.Admin.Slide
                     MessageBox.ShowFail(this, "文件过大，不可以上传。");
                     return;
                 }
-                FileHelper.DeleteFile(ImgSlide.ImageUrl);
                 try
                 {
                     PicPro pro = new PicPro();
                     strPic = pro.UpLoadImage(FUSlide, 1);
+                    FileHelper.DeleteFile(ImgSlide.ImageUrl);
                 }
                 catch
                 {
-                    MessageBox.Show(this, "上传失败，请重试（网络原因）");
+                    MessageBox.ShowFail(this, "上传失败，请重试（网络原因）");
+                    return;
                 }
             }
             CALRELIO.Model.SlidePicUrl model = new CALRELIO.Model.SlidePicUrl();

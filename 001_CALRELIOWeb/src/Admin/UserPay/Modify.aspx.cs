@@ -40,6 +40,11 @@ namespace CALRELIO.Web.Admin.UserPay
         {
             BLL.U_Pay bll = new BLL.U_Pay();
             Model.U_Pay model =bll.GetModel(int.Parse(lblid.Text));
+            if (model.state == 1)
+            {
+                CALRELIO.Assist.MessageBox.ShowFail(this, "该充值已处理");
+                return;
+            }
             model.state = 1;
             bll.Update(model);
             BLL.U_fund fundbll = new BLL.U_fund();

@@ -41,10 +41,14 @@ namespace CALRELIO.Web.Admin.UserWithdraw
         {
             U_Withdrawal bll = new U_Withdrawal();
             Model.U_Withdrawal model = bll.GetModel(int.Parse(lblid.Text));
-
-
-            model.moneyTrue = model.money - int.Parse(Txtshouxu.Text);
-            model.poundage = int.Parse(Txtshouxu.Text);
+            if (model.states == 1)
+            {
+                MessageBox.ShowFail(this, "该提现已处理");
+                return;
+            }
+            decimal shouxu = Txtshouxu.Text.Trim() == "" ? 0 : Convert.ToDecimal(Txtshouxu.Text.Trim());
+            model.moneyTrue = model.money - shouxu;
+            model.poundage = shouxu;
             model.returntime = Assistant.GetSystemTime();
             model.states = 1;
             model.msg = txtmsg.Text;
