@@ -27,13 +27,5 @@ namespace CALRELIO.DAL
         {
             return DbHelperSQLite.GetModel<Model.Address>("select * from Address where id=@id", new SqliteParameter("@id", id));
         }
-
-        /// <summary>
-        /// 得到最大ID
-        /// </summary>
-        public int GetMaxId()
-        {
-            return DbHelperSQLite.GetMaxID("Address");
-        }
     }
 }

@@ -37,14 +37,6 @@ namespace CALRELIO.DAL
         }
 
         /// <summary>
-        /// 得到最大ID
-        /// </summary>
-        public int GetMaxId()
-        {
-            return DbHelperSQLite.GetMaxID("users");
-        }
-
-        /// <summary>
         /// 按用户名和密码取登录用户
         /// </summary>
         public List<Model.U_Users> GetModelListForLogin(string name, string pass)

@@ -26,13 +26,5 @@ namespace CALRELIO.BLL
         {
             return dal.GetModel(id);
         }
-
-        /// <summary>
-        /// 得到最大ID
-        /// </summary>
-        public int GetMaxId()
-        {
-            return dal.GetMaxId();
-        }
     }
 }

@@ -36,14 +36,6 @@ namespace CALRELIO.BLL
         }
 
         /// <summary>
-        /// 得到最大ID
-        /// </summary>
-        public int GetMaxId()
-        {
-            return dal.GetMaxId();
-        }
-
-        /// <summary>
         /// 按用户名和密码取登录用户
         /// </summary>
         public List<Model.U_Users> GetModelListForLogin(string name, string pass)
