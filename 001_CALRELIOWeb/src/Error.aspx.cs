@@ -17,10 +17,6 @@ namespace CALRELIO.Web
         protected void Page_Load(object sender, EventArgs e)
         {
             Response.Write(Request.Form);
-            CALRELIO.BLL.Error bll = new CALRELIO.BLL.Error();
-            CALRELIO.Model.Error model = new CALRELIO.Model.Error();
-
-            model.addtime = Assistant.GetSystemTime();
         }
     }
 }

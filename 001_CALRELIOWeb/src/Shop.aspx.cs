@@ -16,8 +16,6 @@ namespace CALRELIO.Web
     {
        
         private Dictionary<string, string> UrlParam = Url.GetUrlParamArr(); 
-
-        private int addressid=0;
     
         protected void Page_Load(object sender, EventArgs e)
         {

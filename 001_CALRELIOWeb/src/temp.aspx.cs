@@ -6,7 +6,6 @@ namespace CALRELIO.Web
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            string pageurl = "19_10.html";
         }
     }
 }

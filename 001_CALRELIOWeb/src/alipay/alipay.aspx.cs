@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Security.Cryptography;
 using CALRELIO.BLL;
-using System.Collections.Generic;
 
 
 namespace CALRELIO.Web.alipay

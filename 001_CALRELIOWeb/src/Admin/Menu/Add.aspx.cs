@@ -65,12 +65,10 @@ namespace CALRELIO.Web.Admin.Menu
             int types = int.Parse(DDLMenuType.SelectedValue);
             model.Types = types;
             model.url = TxtUrl.Text;
-            int isnav = 1;
             model.Groups = int.Parse(lblid.Text);
             model.states = 1;
             model.templateart = templateart.Text;
             model.templatelist = templatelist.Text;
-            BLL.Menu menubll = new BLL.Menu();
             if (types == 3) //添加单页面自动生成页面
             {
                 BLL.Articles artbll = new BLL.Articles();
