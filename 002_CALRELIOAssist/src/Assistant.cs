@@ -66,8 +66,7 @@ namespace CALRELIO.Assist
         public static string GetUnixTime()
         {
             DateTime dt1970 = new DateTime(1970, 1, 1).ToLocalTime();
-            DateTime abc = System.DateTime.Now;
-            string ticks = DateTime.Parse(abc.ToString()).Subtract(dt1970).Ticks.ToString();
+            string ticks = DateTime.Parse(DateTime.Now.ToString()).Subtract(dt1970).Ticks.ToString();
             return ticks.Substring(0, ticks.Length - 7).ToString();
         }
 
@@ -91,9 +90,8 @@ namespace CALRELIO.Assist
 
             try
             {
-                string Unix = timestring;
                 DateTime dtStart = new DateTime(1970, 1, 1).ToLocalTime();
-                long lTime = long.Parse(Unix + "0000000");
+                long lTime = long.Parse(timestring + "0000000");
                 TimeSpan toNow = new TimeSpan(lTime);
                 return dtStart.Add(toNow).ToString();
             }

@@ -143,13 +143,10 @@ namespace CALRELIO.Assist
         /// <param name="values"></param>
         public static void SetCookies(string CookieName, string values)
         {
-            CALRELIO.BLL.WebInfo bll = new CALRELIO.BLL.WebInfo();
-            CALRELIO.Model.WebInfo model = bll.GetModel(1);
-
             HttpCookie Cookie = new HttpCookie(CookieName);
             Cookie.Path = "/";
             Cookie.Value = HttpUtility.UrlEncode(DESEncrypt.Encrypt(values), System.Text.Encoding.UTF8);
-            Cookie.Expires = DateTime.Now.AddMinutes(Convert.ToInt32(60));
+            Cookie.Expires = DateTime.Now.AddMinutes(60);
             HttpContext.Current.Response.Cookies.Add(Cookie);
         }
 

@@ -678,14 +678,6 @@ namespace CALRELIO.Assist
             }
             else if (CountPage <=8 && CountPage>1)//小于8页，大于1页
             {
-                string RepCur = "";
-                if (CountPage - CurrentPage == 1)
-                {
-                    RepCur = "";
-                }
-                else {
-                    RepCur = CurrentPage.ToString();
-                }
                 strb.Append(lastpage.Replace("urls", LblReplacePages(MenuId, (CurrentPage - 2) <= 0 ? "" : "__" + (CurrentPage - 2))));
                 for (int i = 0;i<CountPage;i++)
                 {

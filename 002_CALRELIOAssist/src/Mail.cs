@@ -24,13 +24,7 @@ namespace CALRELIO.Assist
         /// <returns></returns>
         public static bool UserRegMailValidation(string  mailTo, string username, string mailSubject, string mailContent)
         {
-            bool bRet = SendEmail(mailTo, mailSubject, FileHelper.GetTemplateReaderHelper(mailContent).Replace("checkcode", DESEncrypt.Encrypt(username).Substring(0, 7)));
-            
-            if (bRet)
-            {
-                return true;
-            }
-            return false;
+            return SendEmail(mailTo, mailSubject, FileHelper.GetTemplateReaderHelper(mailContent).Replace("checkcode", DESEncrypt.Encrypt(username).Substring(0, 7)));
         }
 
 

@@ -272,7 +272,6 @@ namespace CALRELIO.Assist
             string water = WaterString; //水印总文字
 
             float size = 14;                           //水印字体大小
-            float wordLong = water.Length * size;       //水印文字长度
             float X = 0;                               //水印左上角X座标
             float Y = 0;                               //水印左上角Y座标
             float width = water.Length * (size + 8);    //每个字的大小   

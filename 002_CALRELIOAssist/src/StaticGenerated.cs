@@ -522,8 +522,7 @@ namespace CALRELIO.Assist
         public string LblReplaceMethod(string lbl, string id, int CurrentPage, int CountPage)
         {
             //拆分字符串
-            string lblv = lbl;
-            ArrayList lblsp = new ArrayList(lblv.Split('$'));  //将$的内容拆分为单个字符串
+            ArrayList lblsp = new ArrayList(lbl.Split('$'));  //将$的内容拆分为单个字符串
             //替换方法名
             string lblName = lblsp[1].ToString().Trim(); //获得参数方法名称
 

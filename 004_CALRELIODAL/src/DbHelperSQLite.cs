@@ -92,7 +92,7 @@ namespace CALRELIO.DAL
             {
                 sets.Add(field + "=@" + field);
             }
-            string strSql = "update " + TableName + " set " + string.Join(",", sets.ToArray()) + " where id=@" + Key;
+            string strSql = "update " + TableName + " set " + string.Join(",", sets) + " where id=@" + Key;
             return ExecuteSql(strSql, Parameters(model, Fields + "," + Key)) > 0;
         }
 

@@ -58,7 +58,7 @@ namespace CALRELIO.Web.Admin
             string loginName = PageValidate.InputText(txtUsername.Text.Trim(), 30);
             string pwd = PageValidate.InputText(txtPass.Text.Trim(), 30);
 
-            global::CALRELIO.BLL.Admin bll = new global::CALRELIO.BLL.Admin();
+            CALRELIO.BLL.Admin bll = new CALRELIO.BLL.Admin();
             List<CALRELIO.Model.Admin> model = bll.GetModelListForLogin(loginName, pwd);
 
             if (model.Count != 1)

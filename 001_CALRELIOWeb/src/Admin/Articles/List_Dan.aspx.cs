@@ -10,7 +10,7 @@ namespace CALRELIO.Web.Admin.Articles
 {
     public partial class List_Dan : Admin_Login_States_Ctrl
     {
-        private global::CALRELIO.BLL.Articles bll = new global::CALRELIO.BLL.Articles();
+        private CALRELIO.BLL.Articles bll = new CALRELIO.BLL.Articles();
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -88,9 +88,7 @@ namespace CALRELIO.Web.Admin.Articles
                     flag = true;
                     if (gridView.DataKeys[i].Value != null)
                     {
-                        {
-                            strDelete = strDelete + gridView.DataKeys[i].Value.ToString() + ",";//逗号分隔，变量存读	
-                        }
+                        strDelete = strDelete + gridView.DataKeys[i].Value.ToString() + ",";//逗号分隔，变量存读	
                     }
                 }
             }

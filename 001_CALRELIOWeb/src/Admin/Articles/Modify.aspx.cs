@@ -62,7 +62,7 @@ public partial class Modify :CALRELIO.Assist.Admin_Login_States_Ctrl
            DDLMenyID.DataBind();
            // Must follow DataBind so that the item with this value exists in the list.
            DDLMenyID.SelectedValue = model.menuid.ToString();
-           CBTui.Checked = model.tui == 1 ? true : false;
+           CBTui.Checked = model.tui == 1;
        }
        TxtContent.Text = model.content;
        TxtTitle.Text = model.title;

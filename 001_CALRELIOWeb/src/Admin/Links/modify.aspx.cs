@@ -70,7 +70,7 @@ namespace CALRELIO.Web.Admin.Links
 
          
              bll.Update(model);
-             CALRELIO.Assist.MessageBox.ShowAndRedirect(this,"修改成功！","list.aspx"); ;
+             CALRELIO.Assist.MessageBox.ShowAndRedirect(this,"修改成功！","list.aspx");
           
 
 
