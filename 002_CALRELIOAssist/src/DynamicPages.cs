@@ -494,25 +494,25 @@ namespace CALRELIO.Assist
         /// <returns>返回读取的模板内容，在替换前的内容，返回到页面则为标签</returns>
         private string GetTemplateReader(string TemplateName)
         {
-            string ovo = GetTemplateReaderHelper(TemplateName);
+            string TemplateStr = GetTemplateReaderHelper(TemplateName);
             // Includes are expanded once and not recursively, so an include tag inside hand.html,
             // foot.html or yingxiao.html stays as literal text.
-            if (ovo.IndexOf("{includehand}")!=-1)
+            if (TemplateStr.IndexOf("{includehand}")!=-1)
             {
-                ovo = ovo.Replace("{includehand}", GetTemplateReaderHelper("hand.html"));
+                TemplateStr = TemplateStr.Replace("{includehand}", GetTemplateReaderHelper("hand.html"));
             }
-            if (ovo.IndexOf("{includefoot}") != -1)
+            if (TemplateStr.IndexOf("{includefoot}") != -1)
             {
-                ovo = ovo.Replace("{includefoot}", GetTemplateReaderHelper("foot.html"));
+                TemplateStr = TemplateStr.Replace("{includefoot}", GetTemplateReaderHelper("foot.html"));
             }
-            if (ovo.IndexOf("{includeyingxiao}") != -1)
+            if (TemplateStr.IndexOf("{includeyingxiao}") != -1)
             {
-                ovo = ovo.Replace("{includeyingxiao}", GetTemplateReaderHelper("yingxiao.html"));
+                TemplateStr = TemplateStr.Replace("{includeyingxiao}", GetTemplateReaderHelper("yingxiao.html"));
             }
             // Every template that was read gets the same footer block appended after include
             // expansion, so each generated page ends with it exactly once, even when the template
             // has no include tags; a template that could not be read stays "".
-            return ovo == "" ? ovo : ovo.Insert(ovo.Length, "<div align='center'><p>本网页使用<a href='http://www.sitebuilder.example' target='_blank' title=' 建站系统，sitebuilder，Sqlitecms，netcms'>建站系统(SiteBuilder)</a>内核编译,安全，快速。</p></div>");
+            return TemplateStr == "" ? TemplateStr : TemplateStr.Insert(TemplateStr.Length, "<div align='center'><p>本网页使用<a href='http://www.sitebuilder.example' target='_blank' title=' 建站系统，sitebuilder，Sqlitecms，netcms'>建站系统(SiteBuilder)</a>内核编译,安全，快速。</p></div>");
         }
         public string GetTemplateReaderHelper(string TemplateName)
         {

@@ -23,12 +23,12 @@ namespace CALRELIO.Assist
             string pictype = upImage.FileName;
             if (pictype.EndsWith("gif"))
             {
-                return (System.Configuration.ConfigurationManager.AppSettings["UpLoadShow"] + UpLoadImage1(upImage));
+                return (System.Configuration.ConfigurationManager.AppSettings["UpLoadShow"] + SaveUpLoadImage(upImage));
             }
             else
             {
 
-                string picname = UpLoadImage1(upImage);               //上传图片
+                string picname = SaveUpLoadImage(upImage);               //上传图片
                 if (picname != "")
                 {
                     if (Type == 1)
@@ -91,7 +91,7 @@ namespace CALRELIO.Assist
         /// <summary>
         /// 仅生成图片并返回生成后名称
         /// </summary>
-        private string UpLoadImage1(FileUpload upImage)
+        private string SaveUpLoadImage(FileUpload upImage)
         {
             string picname = "";
             string filePath = System.Configuration.ConfigurationManager.AppSettings["UpLoad"];

@@ -79,13 +79,13 @@ namespace CALRELIO.Web.Admin.Articles
         private string GetSelIDlist()
         {
             string strDelete = "";
-            bool flag = false;
+            bool isSelected = false;
             for (int i = 0; i < gridView.Rows.Count; i++)
             {
                 CheckBox cb = (CheckBox)gridView.Rows[i].FindControl("DeleteThis");
                 if (cb != null && cb.Checked)
                 {
-                    flag = true;
+                    isSelected = true;
                     if (gridView.DataKeys[i].Value != null)
                     {
                         strDelete = strDelete + gridView.DataKeys[i].Value.ToString() + ",";//逗号分隔，变量存读	
@@ -94,7 +94,7 @@ namespace CALRELIO.Web.Admin.Articles
             }
 
             //去掉最后一个逗号
-            if (flag)
+            if (isSelected)
             {
                 strDelete = strDelete.Substring(0, strDelete.LastIndexOf(","));
             }

@@ -40,9 +40,9 @@ namespace CALRELIO.Web.Admin.ProductList
             for (int i = 0; i < gridView.Rows.Count; i++)
             {
                 Model.ProductList model = new Model.ProductList();
-                string types = gridView.Rows[i].Cells[3].Text;
+                string fatherid = gridView.Rows[i].Cells[3].Text;
 
-                model = bll.GetModel(int.Parse(types));
+                model = bll.GetModel(int.Parse(fatherid));
                 if (model == null)
                 {
                     gridView.Rows[i].Cells[3].Text = "已删除";
