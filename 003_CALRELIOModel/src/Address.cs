@@ -1,7 +1,7 @@
 namespace CALRELIO.Model
 {
     /// <summary>
-    /// shop (shipping address)
+    /// shipping addresses entered in Shop.aspx
     /// </summary>
     public class Address
     {

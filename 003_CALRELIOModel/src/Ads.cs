@@ -1,7 +1,7 @@
 namespace CALRELIO.Model
 {
     /// <summary>
-    /// advertisements (Links/Add.aspx.cs only)
+    /// advertisements (Admin/Links/Ads.aspx)
     /// </summary>
     public class Ads
     {

@@ -1,7 +1,7 @@
 namespace CALRELIO.Model
 {
     /// <summary>
-    /// guestbook (admin add only)
+    /// guestbook entries added in Admin/MessageBoard1/Add.aspx
     /// </summary>
     public class MessageBoard
     {

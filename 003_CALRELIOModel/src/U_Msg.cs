@@ -1,7 +1,7 @@
 namespace CALRELIO.Model
 {
     /// <summary>
-    /// messages / guestbook (live)
+    /// visitors' messages (Service/AddMsg.ashx)
     /// </summary>
     public class U_Msg
     {

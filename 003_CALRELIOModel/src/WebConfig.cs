@@ -1,7 +1,7 @@
 namespace CALRELIO.Model
 {
     /// <summary>
-    /// switches (rows 1,2,3)
+    /// site switches: row 1 watermark text or picture, row 2 watermark on or off, row 3 static or dynamic pages
     /// </summary>
     public class WebConfig
     {

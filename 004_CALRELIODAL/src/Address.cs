@@ -6,7 +6,7 @@ using Mono.Data.Sqlite;
 namespace CALRELIO.DAL
 {
     /// <summary>
-    /// 数据访问类:Address（shop (shipping address)）
+    /// 数据访问类:Address（shipping addresses entered in Shop.aspx）
     /// </summary>
     public class Address
     {

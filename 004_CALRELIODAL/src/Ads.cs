@@ -6,7 +6,7 @@ using Mono.Data.Sqlite;
 namespace CALRELIO.DAL
 {
     /// <summary>
-    /// 数据访问类:Ads（advertisements (Links/Add.aspx.cs only)）
+    /// 数据访问类:Ads（advertisements (Admin/Links/Ads.aspx)）
     /// </summary>
     public class Ads
     {

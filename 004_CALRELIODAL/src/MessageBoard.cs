@@ -6,7 +6,7 @@ using Mono.Data.Sqlite;
 namespace CALRELIO.DAL
 {
     /// <summary>
-    /// 数据访问类:MessageBoard（guestbook (admin add only)）
+    /// 数据访问类:MessageBoard（guestbook entries added in Admin/MessageBoard1/Add.aspx）
     /// </summary>
     public class MessageBoard
     {

@@ -6,7 +6,7 @@ using Mono.Data.Sqlite;
 namespace CALRELIO.DAL
 {
     /// <summary>
-    /// 数据访问类:U_Msg（messages / guestbook (live)）
+    /// 数据访问类:U_Msg（visitors' messages (Service/AddMsg.ashx)）
     /// </summary>
     public class U_Msg
     {

@@ -6,7 +6,7 @@ using Mono.Data.Sqlite;
 namespace CALRELIO.DAL
 {
     /// <summary>
-    /// 数据访问类:WebConfig（switches (rows 1,2,3)）
+    /// 数据访问类:WebConfig（site switches: row 1 watermark text or picture, row 2 watermark on or off, row 3 static or dynamic pages）
     /// </summary>
     public class WebConfig
     {

@@ -5,7 +5,7 @@ using System.Data;
 namespace CALRELIO.BLL
 {
     /// <summary>
-    /// shop (shipping address)
+    /// shipping addresses entered in Shop.aspx
     /// </summary>
     public class Address
     {

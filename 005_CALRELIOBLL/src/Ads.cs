@@ -5,7 +5,7 @@ using System.Data;
 namespace CALRELIO.BLL
 {
     /// <summary>
-    /// advertisements (Links/Add.aspx.cs only)
+    /// advertisements (Admin/Links/Ads.aspx)
     /// </summary>
     public class Ads
     {

@@ -5,7 +5,7 @@ using System.Data;
 namespace CALRELIO.BLL
 {
     /// <summary>
-    /// guestbook (admin add only)
+    /// guestbook entries added in Admin/MessageBoard1/Add.aspx
     /// </summary>
     public class MessageBoard
     {

@@ -5,7 +5,7 @@ using System.Data;
 namespace CALRELIO.BLL
 {
     /// <summary>
-    /// messages / guestbook (live)
+    /// visitors' messages (Service/AddMsg.ashx)
     /// </summary>
     public class U_Msg
     {
