@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 
 namespace CALRELIO.Web
 {
-    public partial class _00 : System.Web.UI.Page
+    public partial class Alipay : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {

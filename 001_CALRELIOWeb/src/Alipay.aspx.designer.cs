@@ -1,6 +1,6 @@
 namespace CALRELIO.Web
 {
-    public partial class _00
+    public partial class Alipay
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     }
