@@ -32,8 +32,7 @@ public partial class Slide_Add :CALRELIO.Assist.Admin_Login_States_Ctrl
    }
    protected void BtnSave_Click(object sender, EventArgs e)
    {
-       // Starts from the typed URL, and a successful upload replaces it.
-       string picurl = TxtPicUrl.Text;
+       string picurl;
        if (string.IsNullOrEmpty(FUSlide.PostedFile.FileName))
        {
            MessageBox.ShowFail(this, "您似乎没有选择图片，请选择图片");
