@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using CALRELIO.BLL;
 using CALRELIO.Model;
-using CALRELIO.Assist;
 
 
 namespace CALRELIO.Web
